@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Installs what building and testing need (Debian), builds the program and the tests, and runs
+# the tests under Mono and Xvfb with the serial-line shim preloaded. Results: tests/results.xml.
+set -e
+cd "$(dirname "$0")/.."
+[ "$(id -u)" = 0 ] || SUDO=sudo
+command -v mono socat xvfb-run gcc >/dev/null && [ -e /usr/lib/libgdiplus.so ] || {
+    $SUDO apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq mono-devel libgdiplus xvfb xauth socat gcc >/dev/null
+}
+mkdir -p bin
+gcc -shared -fPIC -o bin/serial-lines.so stubs/serial-lines.c -ldl
+dotnet build tests/Tests.csproj -nologo -v q
+LD_PRELOAD="$PWD/bin/serial-lines.so" MONO_IOMAP=all xvfb-run -a \
+    mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    tests/bin/Debug/net48/SELVERIA.Tests.dll -xml tests/results.xml
