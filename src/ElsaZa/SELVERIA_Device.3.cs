@@ -1,4 +1,3 @@
-using BlackBox;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -719,7 +719,7 @@ namespace USBExchange_module
                         Inp_data.subCMD = data[4];
                         Inp_data.CMD = data[5];
                         Inp_data.Status1 = data[6];
-                        Inp_data.Status1 = data[7];
+                        Inp_data.Status2 = data[7];
                         Inp_data.DataSize = len;
                         Inp_data.InData = new byte[len - 10];
                         for (int j = 0; j < (len - 10); j++)
