@@ -10,7 +10,10 @@ command -v mono socat xvfb-run gcc >/dev/null && [ -e /usr/lib/libgdiplus.so ] |
 }
 mkdir -p bin
 gcc -shared -fPIC -o bin/serial-lines.so stubs/serial-lines.c -ldl
+dotnet build stubs/Gauge/Gauge.csproj -nologo -v q
 dotnet build tests/Tests.csproj -nologo -v q
-LD_PRELOAD="$PWD/bin/serial-lines.so" MONO_IOMAP=all xvfb-run -a \
-    mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Debug/net48/SELVERIA.Tests.dll -xml tests/results.xml
+# The program keeps its settings under $HOME (Mono's registry, user.config): a fresh one per run.
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+HOME=$(mktemp -d) LD_PRELOAD="$PWD/bin/serial-lines.so" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1000x24" \
+    mono "$runner" \
+    tests/bin/Debug/net48/SELVERIA.Tests.dll -noshadow -xml tests/results.xml
