@@ -33,4 +33,4 @@ mono stubs/Gauge/bin/Debug/net48/Gauge.exe bin/gauge-tty &
 gauge_pid=$!
 xvfb=()
 [ -n "$DISPLAY" ] || xvfb=(xvfb-run -a -s "-screen 0 1600x1000x24")
-LD_PRELOAD="$PWD/bin/serial-lines.so" MONO_IOMAP=all "${xvfb[@]}" mono src/bin/Debug/net48/SELVERIA.exe
+LD_PRELOAD="$PWD/bin/serial-lines.so" LANG=ru_RU.UTF-8 LC_ALL=ru_RU.UTF-8 MONO_IOMAP=all "${xvfb[@]}" mono src/bin/Debug/net48/SELVERIA.exe

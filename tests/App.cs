@@ -23,7 +23,6 @@ namespace SELVERIA.Tests
         private readonly Process socat, gauge;
         public readonly string Port, Dir;
         public MainForm Main;
-        private Thread ui;
         private readonly Dictionary<Type, Action<Form>> handlers = new Dictionary<Type, Action<Form>>();
         public readonly List<string> Messages = new List<string>();
 
@@ -45,30 +44,44 @@ namespace SELVERIA.Tests
             Start();
         }
 
-        /// <summary>Starts the program's main window, as Program.Main does.</summary>
+        /// <summary>
+        /// Starts the program's main window, as Program.Main does. One UI thread runs every main
+        /// window in turn: under Mono, BackgroundWorker results go back to the first UI thread.
+        /// </summary>
         public void Start()
         {
-            var ready = new ManualResetEvent(false);
-            ui = new Thread(() =>
+            if (ui == null)
             {
-                Main = new MainForm();
-                var watcher = new System.Windows.Forms.Timer { Interval = 100 };
-                watcher.Tick += Watch;
-                watcher.Start();
-                Main.Shown += delegate { ready.Set(); };
-                Application.Run(Main);
-                watcher.Dispose();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ready.WaitOne(60000), "main window did not open");
+                ui = new Thread(() =>
+                {
+                    while (startMain.WaitOne() && !disposed)
+                    {
+                        Main = new MainForm();
+                        var watcher = new System.Windows.Forms.Timer { Interval = 100 };
+                        watcher.Tick += Watch;
+                        watcher.Start();
+                        Main.Shown += delegate { shown.Set(); };
+                        Application.Run(Main);
+                        watcher.Dispose();
+                        closed.Set();
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+            }
+            startMain.Set();
+            Assert.True(shown.WaitOne(60000), "main window did not open");
         }
+
+        private Thread ui;
+        private bool disposed;
+        private readonly AutoResetEvent startMain = new AutoResetEvent(false), shown = new AutoResetEvent(false), closed = new AutoResetEvent(false);
 
         /// <summary>Closes the main window as the user does (FormClosing saves the settings).</summary>
         public void Stop()
         {
             Do(m => m.Close());
-            ui.Join(30000);
+            Assert.True(closed.WaitOne(30000), "main window did not close");
         }
 
         private void Watch(object sender, EventArgs e)
@@ -95,7 +108,12 @@ namespace SELVERIA.Tests
         /// <summary>The next form of type T that opens is given to handler (on the UI thread).</summary>
         public void OnForm<T>(Action<T> handler) where T : Form
         {
-            Do(m => handlers[typeof(T)] = f => handler((T)f));
+            OnForm(typeof(T), f => handler((T)f));
+        }
+
+        public void OnForm(Type type, Action<Form> handler)
+        {
+            Do(m => handlers[type] = handler);
         }
 
         public void Do(Action<MainForm> action)
@@ -168,6 +186,8 @@ namespace SELVERIA.Tests
         public void Dispose()
         {
             try { Stop(); } catch { }
+            disposed = true;
+            startMain.Set();
             try { gauge.Kill(); } catch { }
             try { socat.Kill(); } catch { }
             try { Directory.Delete(Dir, true); } catch { }

@@ -14,6 +14,6 @@ dotnet build stubs/Gauge/Gauge.csproj -nologo -v q
 dotnet build tests/Tests.csproj -nologo -v q
 # The program keeps its settings under $HOME (Mono's registry, user.config): a fresh one per run.
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-HOME=$(mktemp -d) LD_PRELOAD="$PWD/bin/serial-lines.so" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1000x24" \
+HOME=$(mktemp -d) LD_PRELOAD="$PWD/bin/serial-lines.so" LANG=ru_RU.UTF-8 LC_ALL=ru_RU.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1000x24" \
     mono "$runner" \
     tests/bin/Debug/net48/SELVERIA.Tests.dll -noshadow -xml tests/results.xml

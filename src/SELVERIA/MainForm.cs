@@ -1192,7 +1192,7 @@ namespace SELVERIA
 
             // The device is given one second after the restart command before the link is dropped
             // and connection is checked again.
-            device.RunInternalProgramm(7, outArr.ToArray());
+            device.RunInternalProgrammNOBackground(7, outArr.ToArray());
             System.Threading.Thread.Sleep(1000);
             device.Disconnect();
             wEchogramma.stop_periodic();
@@ -1307,7 +1307,7 @@ namespace SELVERIA
             {
                 //записываем в консоль логов
                 String item = item_info[i].Name + ": " + val.GetType().GetField(item_info[i].Name).GetValue(val);
-                logprint(item);
+                logprintln(item);
 
                 //<НачалоТегаXML>
                 String typeField = item_info[i].FieldType.FullName; // получаем пространство имен
