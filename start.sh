@@ -6,10 +6,12 @@
 set -e
 cd "$(dirname "$0")"
 [ "$(id -u)" = 0 ] || SUDO=sudo
-command -v mono socat xvfb-run gcc >/dev/null && [ -e /usr/lib/libgdiplus.so ] || {
+command -v mono socat xvfb-run gcc >/dev/null && [ -e /usr/lib/libgdiplus.so ] && [ -e /usr/share/i18n/locales/ru_RU ] || {
     $SUDO apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq mono-devel libgdiplus xvfb xauth socat gcc >/dev/null
+    DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq mono-devel libgdiplus xvfb xauth socat gcc locales >/dev/null
 }
+# The Russian locale: without it Gtk falls back to C, and Cyrillic typed into the program is lost.
+locale -a | grep -qx ru_RU.utf8 || $SUDO localedef -i ru_RU -f UTF-8 ru_RU.UTF-8
 mkdir -p bin
 gcc -shared -fPIC -o bin/serial-lines.so stubs/serial-lines.c -ldl
 dotnet build src/SELVERIA.csproj -nologo -v q

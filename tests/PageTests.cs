@@ -100,7 +100,10 @@ namespace SELVERIA.Tests
             app.WaitIdle();
             int fft = app.Get(m => m.device.FullFFT.Count);
             Assert.True(fft > 0);
-            Assert.Equal(fft / 2, Saved(app.Get(m => m.fullFFTFileName)).Length);
+            // two columns, the halves of FullFFT: antenna 1 (162-11), then antenna 2 (162-12)
+            string[] rows = Saved(app.Get(m => m.fullFFTFileName));
+            Assert.Equal(fft / 2, rows.Length);
+            Assert.Equal(app.Get(m => m.device.FullFFT.Skip(fft / 2).Select(v => v.ToString("F3")).ToArray()), rows.Select(r => r.Split(';')[1]).ToArray());
 
             var filters = App.Field<Label>(e, "lbNoiseFilters");
             app.Do(m => filters.Text = "");

@@ -234,6 +234,16 @@ namespace SELVERIA.Tests
             Assert.Equal(7000f, app.Get(m => m.device.PiecewiseData[2].in_val));
             Assert.Equal(6500f, app.Get(m => m.device.PiecewiseData[2].out_val));
             Assert.Equal(6500f, app.Get(m => (float)grid[1, 2].Value));
+
+            // over HART the page shows the gauge's slot 130 (kpofa) and writes it back unchanged
+            float kpofa = app.Get(m => m.device.DeviceData.kpofa.value);
+            app.Connect(__Protocol.HART);
+            EnterPassword("1234");
+            Assert.Equal(kpofa.ToString("F2"), Text(w, "tbKpofa"));
+            app.Click(w, "btnWrite_Click");
+            app.WaitIdle();
+            app.Connect(__Protocol.USB);
+            Assert.Equal(kpofa, app.Get(m => m.device.DeviceData.kpofa.value));
         }
 
         [Fact]

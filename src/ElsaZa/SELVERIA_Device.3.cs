@@ -881,6 +881,7 @@ namespace ElsaZa
             fpart3.Add(247);   //33 _16
             fpart3.Add(245);   //33 _16
             fpart3.Add(244);   //33 _16
+            fpart3.Add(130);
 
             switch (_protocol)
             {

@@ -1469,7 +1469,7 @@ namespace SELVERIA
                     {
                         stream_csv.WriteLine(
                             device.FullFFT[i].ToString("F3") + ";" + 
-                            device.FullFFT[i+1].ToString("F3") + ";");                     
+                            device.FullFFT[i + device.FullFFT.Count/2].ToString("F3") + ";");                     
                     }
 
                     stream_csv.Close();

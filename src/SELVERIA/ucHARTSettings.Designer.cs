@@ -230,7 +230,7 @@ namespace SELVERIA
             0,
             0});
             this.nudYear.Name = "nudYear";
-            this.nudYear.Size = new System.Drawing.Size(50, 20);
+            this.nudYear.Size = new System.Drawing.Size(70, 20);
             this.nudYear.TabIndex = 11;
             this.nudYear.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
