@@ -82,10 +82,9 @@ namespace ElsaZa
                 ////и одновременно сказать "я уже выполнил эту работу"
                 ////если кто-то еще попробует вызвать этот же метод.
 
+            Disconnect();
             if (modbus != null)
             {
-                // Only the Modbus object is disposed here. The USB and HART objects are left to
-                // Disconnect.
                 modbus.Dispose();
                 modbus = null;
             }

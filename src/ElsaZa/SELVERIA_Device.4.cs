@@ -58,8 +58,8 @@ namespace ElsaZa
             // count) followed by the 20 data bytes.
             byte[] rd = new byte[5 + massnum_by2];
             // index only moves forward on an answered request, so an unanswered block is sent
-            // again with the same index on the next pass.
-            while (index < safe_HoldRegs_datasize)
+            // again with the same index on the next pass, until the link is dropped.
+            while (index < safe_HoldRegs_datasize && _online)
             {
                 rd[0] = 2;
                 // The byte offset is sent high byte first; for example, offset 140 goes out as 0
@@ -131,7 +131,15 @@ namespace ElsaZa
                     }));
                     _connection_error++;
                 }
+                if (worker.CancellationPending)
+                {
+                    worker.CancelAsync();
+                    return;
+                }
+                check_connection(); //проверка состояния связи 
             }
+            if (index < safe_HoldRegs_datasize)
+                return;
             // The table is rebuilt from b2, which holds the echoed bytes, using the same
             // 8-bytes-per-point layout as on the way out.
             bufferindex = 0;
@@ -381,7 +389,7 @@ namespace ElsaZa
             {
                 // The date and time are taken from reply bytes 2 to 7: day, month, year, hours,
                 // minutes and seconds.
-                if (inputData.InData.Length > 5)
+                if (inputData.InData.Length > 7)
                 {
                     DeviceData.Date.value = inputData.InData[2];
                     DeviceData.Month.value = inputData.InData[3];

@@ -427,16 +427,15 @@ namespace ElsaZa
                     }
 
                 }
-
-                // This "ok" is printed and the error counter is cleared even when the
-                // second-antenna read above failed, so a failed antenna 2 read still ends with a
-                // zero counter.
-                main.Invoke(new EventHandler(delegate
+                else
                 {
-                    main.logprintln("ok");
-                }));
+                    main.Invoke(new EventHandler(delegate
+                    {
+                        main.logprintln("ok");
+                    }));
 
-                _connection_error = 0;
+                    _connection_error = 0;
+                }
             }
             else
             {
@@ -475,9 +474,9 @@ namespace ElsaZa
 
             if (tmp.isDone == true)
             {
-                // The reply must hold at least six bytes: byte 1 selects the password type and
+                // The reply must hold at least seven bytes: byte 1 selects the password type and
                 // byte 6 carries the result code read below.
-                if (tmp.InData.Length > 5)
+                if (tmp.InData.Length > 6)
                 {
                     byte typepass = tmp.InData[1];
                     switch (typepass)
@@ -500,9 +499,8 @@ namespace ElsaZa
 
                     }
 
-                    // The log line tests only for a nonzero result byte, so it can say ".ok" while
-                    // the password flag above has been set to false.
-                    if (tmp.InData[6] > 0)
+                    // Only the result code expected for the type counts as ok in the log.
+                    if (tmp.InData[6] == (typepass == PASS_TYPE_CHANGE_USER ? PASS_RESULT_CHANGE_OK : PASS_RESULT_OK))
                     {
                         
                         main.Invoke(new EventHandler(delegate

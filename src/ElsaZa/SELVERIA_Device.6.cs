@@ -254,16 +254,16 @@ namespace ElsaZa
                 _INPUT_DATA _159 = HART_Exchange(159, request, true);
                 if (_159.isDone)
                 {
-                    short startOffset = (short)((_159.InData[1] << 8) | _159.InData[2]);
+                    ushort startOffset = (ushort)((_159.InData[1] << 8) | _159.InData[2]);
                     byte step = _159.InData[3];
                     for (int i = 0; i < framePerRead; i++)
                     {
                         int cd = 5 + i * 4;
                         if (cd + 3 >= _159.InData.Length) continue;
                         if (startOffset > _echogramma.Length - 1)
-                            startOffset = (short)(_echogramma.Length - 1);
+                            startOffset = (ushort)(_echogramma.Length - 1);
                         _echogramma[startOffset] = HART_GetFloat(_159.InData, cd);
-                        startOffset = (short)(startOffset + step);
+                        startOffset = (ushort)(startOffset + step);
                     }
                     currentOffset += (ushort)(framePerRead * decimate);
                     progress = progress + iterPerCount;
@@ -374,7 +374,7 @@ namespace ElsaZa
                             _isUserPasswordOk = tmp.InData[6] == PASS_RESULT_CHANGE_OK;
                             break;
                     }
-                    if (tmp.InData[6] > 0)
+                    if (tmp.InData[6] == (tmp.InData[1] == PASS_TYPE_CHANGE_USER ? PASS_RESULT_CHANGE_OK : PASS_RESULT_OK))
                         SendLog("ok\r\n");
                     else
                         SendLog(" password error\r\n", Color.Red);

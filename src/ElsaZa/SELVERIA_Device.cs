@@ -103,7 +103,7 @@ namespace ElsaZa
         /// </summary>
         private void MODBUS_ReadValue_function()
         {
-            modbus.ReadInputRegister(0, 20);
+            modbus.ReadInputRegister(0, 21);
             if (!modbus.IsTimeout)
             {
                 // Each float takes two registers, so the measurements sit at even offsets 0..18.
@@ -117,8 +117,7 @@ namespace ElsaZa
                 DeviceData.temperature.value = modbus.GetDataSwFloat(modbus.InputRegister, 14);
                 DeviceData.amplitude.value = modbus.GetDataSwFloat(modbus.InputRegister, 16);
                 DeviceData.taring.value = modbus.GetDataSwFloat(modbus.InputRegister, 18);
-                // Index 20 is the 21st register, one past the 20 that were requested. It is only
-                // valid if InputRegister holds more entries than the last read returned.
+                // Index 20, the 21st register, holds the status.
                 DeviceData.status.value = modbus.InputRegister[20];
                 // Any successful exchange resets the counter, so only consecutive timeouts add up
                 // toward CONNECTION_ERROR_COUNT.
@@ -666,7 +665,7 @@ namespace ElsaZa
                     byte[] _temp_arr = new byte[2];
                     _temp_arr[1] = _156.InData[1];
                     _temp_arr[0] = _156.InData[2];
-                    short startOffset = BitConverter.ToInt16(_temp_arr, 0);
+                    ushort startOffset = BitConverter.ToUInt16(_temp_arr, 0);
                     byte step = _156.InData[3];
 
 
@@ -676,7 +675,7 @@ namespace ElsaZa
                         int cd = 5 + i * 4;
                         // A short reply skips the missing frames, which keeps their earlier values
                         // (zero on the first pass).
-                        if (cd + 3 > _156.InData.Length) continue;
+                        if (cd + 3 >= _156.InData.Length) continue;
                         // Each float arrives with its most significant byte first. It is reversed
                         // here for the little-endian BitConverter.
                         temp_arr[3] = _156.InData[cd];
@@ -685,11 +684,11 @@ namespace ElsaZa
                         temp_arr[0] = _156.InData[cd+3];
                         float val = BitConverter.ToSingle(temp_arr, 0);
                         // An offset past the end is clamped, so any overflow keeps overwriting the
-                        // last sample instead of throwing. A negative offset is not clamped.
+                        // last sample instead of throwing.
                         if (startOffset > _echogramma.Length - 1)
-                            startOffset = (short)(_echogramma.Length - 1);
+                            startOffset = (ushort)(_echogramma.Length - 1);
                         _echogramma[startOffset] = val;
-                        startOffset = (short)(startOffset + step);
+                        startOffset = (ushort)(startOffset + step);
                     }
                     SendLog(".");
                     _connection_error = 0;
@@ -785,7 +784,7 @@ namespace ElsaZa
                         _toSend162.InData[i * 2 + j] = BitConverter.GetBytes(tempRegs[i])[l];
                     }
 
-                if (_toSend162.InData.Length > 5)
+                if (_toSend162.InData.Length > 6)
                 {
                     byte[] temp_arr = new byte[2];
                     // Byte 1 of the reply echoes the password type, and byte 6 holds the result
@@ -804,9 +803,8 @@ namespace ElsaZa
                             _isUserPasswordOk = _toSend162.InData[6] == PASS_RESULT_CHANGE_OK;
                             break;
                     }                    
-                    // Any non-zero result counts as ok in the log. That includes
-                    // PASS_RESULT_CHANGE_OK, and a code that did not set the flag for its type.
-                    if (_toSend162.InData[6] > 0)
+                    // Only the result code expected for the type counts as ok in the log.
+                    if (_toSend162.InData[6] == (pass_type == PASS_TYPE_CHANGE_USER ? PASS_RESULT_CHANGE_OK : PASS_RESULT_OK))
                     {
                         main.Invoke(new EventHandler(delegate
                         {

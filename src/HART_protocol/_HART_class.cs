@@ -155,7 +155,7 @@ namespace HART_protocol
                 serial.Handshake = Handshake.None;
                 serial.RtsEnable = false;
             }
-            serial.DtrEnable = true;
+            serial.DtrEnable = DTRena;
             serial.ReadBufferSize = 256;
             while (!isOpen)
             {
@@ -313,8 +313,7 @@ namespace HART_protocol
             return tstr;
         }
         /// <summary>
-        /// Fire-and-forget send: builds one frame and transmits it without reading a reply. isBusy
-        /// stays true if the port is closed.
+        /// Fire-and-forget send: builds one frame and transmits it without reading a reply.
         /// </summary>
         public void Write(byte CMD, byte[] Buff, Boolean Uniq_addr)
         {
@@ -394,6 +393,7 @@ namespace HART_protocol
             }
             else
             {
+                isBusy = false;
                 MessageBox.Show("Порт закрыт", "Ошибка 1", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -445,12 +445,12 @@ namespace HART_protocol
                 CheckSum ^= temp[i];
             }
             temp.Add(CheckSum);
-            // Bytes already buffered before the request are counted so that only growth past this
-            // count is taken as a reply. The read still takes the whole buffer, including the
-            // older bytes.
+            // Bytes of a late earlier reply are dropped before the request, so only growth past
+            // this count is taken as a reply.
             int old_buf = 0;
             try
             {
+                serial.DiscardInBuffer();
                 old_buf = serial.BytesToRead;
             }
             catch (Exception EX) { if (debug) LogWrite_data("\n\rОшибка порта" + EX.Message + old_buf.ToString()+ "\n\r"); }
@@ -510,6 +510,7 @@ namespace HART_protocol
                 catch
                 {
                     isDone = false;
+                    isBusy = false;
                     return _data;
                 }
                 if (old_buf != serial.BytesToRead)
@@ -544,6 +545,9 @@ namespace HART_protocol
                     _data.isDone = false;
                 }
             }
+            // A reply for another command after the last attempt is no answer.
+            if (_data.CMD != CMD) _data.isDone = false;
+            isBusy = false;
             return _data;
         }
         private short n_request;
@@ -661,10 +665,9 @@ namespace HART_protocol
                         _status_byte_2 = data[id1 + 5];
                         _data.Status1 = _status_byte_1;
                         _data.Status2 = _status_byte_2;
-                        // InData runs to the next-to-last received byte, not to DataSize. Trailing
-                        // bytes after the checksum are therefore included, and the two status
-                        // bytes are counted in DataSize but not in InData.
-                        for (int i = id1 + 6; i < data.Length - 1; i++)
+                        // InData runs to the byte before the checksum; the two status bytes are
+                        // counted in DataSize but not in InData.
+                        for (int i = id1 + 6; i < EndCount - 1; i++)
                         {
                             temp2.Add(data[i]);
                         }
@@ -679,7 +682,7 @@ namespace HART_protocol
                         _status_byte_2 = data[id1 + 9];
                         _data.Status1 = _status_byte_1;
                         _data.Status2 = _status_byte_2;
-                        for (int i = id1 + 10; i < data.Length - 1; i++)
+                        for (int i = id1 + 10; i < EndCount - 1; i++)
                         {
                             temp2.Add(data[i]);
                         }

@@ -241,14 +241,10 @@ namespace USBExchange_module
             if (serial.IsOpen)
             {
                 // Clear Buffers
-                serial.DiscardInBuffer();
                 serial.DiscardOutBuffer();
-                if (serial.BytesToRead > 0)
-                {
-                    string str = serial.ReadExisting();
-                }
 
                 int count = 0;
+                byteRecived = 0;
                 try
                 {
                     // Blocks for the first byte under the current ReadTimeout, which is 10 s after
@@ -305,6 +301,7 @@ namespace USBExchange_module
                 {   // нет ответа     
                     COMTimeoutError = -2;
                 }
+                serial.ReadTimeout = 10000;
                 // The event receives the shared buffer itself, not a copy, so handlers must take
                 // what they need before the next receive overwrites it.
                 USBExchange_BigUSBdataEventArgs evt = new USBExchange_BigUSBdataEventArgs(serial_receiver_buffer, byteRecived);
@@ -387,6 +384,7 @@ namespace USBExchange_module
             }
             else
             {
+                isBusy = false;
                 MessageBox.Show("Порт закрыт", "Ошибка 1", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -423,11 +421,12 @@ namespace USBExchange_module
 
             BitConverter.GetBytes(i).CopyTo(BufferToSend, 2);
 
-            // Bytes already pending before the send. The reply is detected as a change from this
-            // count.
+            // Bytes of a late earlier reply are dropped before the send. The reply is detected as
+            // a change from this count.
             int tmp = 0;
             try
             {
+                serial.DiscardInBuffer();
                 tmp = serial.BytesToRead;
             }
             catch (Exception e)
@@ -466,18 +465,19 @@ namespace USBExchange_module
             Thread.Sleep(450);
             try
             {
-                // Exits once the count is unchanged across one 180 ms pause. It never waits beyond
-                // that for a slow reply.
-                while (tmp == serial.BytesToRead)
+                // Exits once the count is unchanged across one 180 ms pause, so a reply still
+                // arriving is waited for until it ends.
+                int last;
+                do
                 {
+                    last = serial.BytesToRead;
                     Thread.Sleep(180);
-                    if (tmp == serial.BytesToRead) break;
-
-                }
+                } while (last != serial.BytesToRead);
             }
             catch
             {
                 isDone = false;
+                isBusy = false;
                 return Inp_data;
             }
             
@@ -491,14 +491,12 @@ namespace USBExchange_module
                 buff = new byte[available];
                 try
                 {
-                    serial.Read(buff, 0, available);
+                    Array.Resize(ref buff, serial.Read(buff, 0, available));
                 }
                 catch
                 {
 
                 }
-                // The whole pending input is parsed, including any bytes that were already there
-                // before the send.
                 Inp_data = USBExchange_Analize_data(buff);
             }
             else
@@ -511,6 +509,7 @@ namespace USBExchange_module
             serial.DiscardInBuffer();
             serial.DiscardOutBuffer();
 
+            isBusy = false;
             return Inp_data;
         }
         /// <summary>
@@ -634,6 +633,7 @@ namespace USBExchange_module
             int tmp = 0;
             try
             {
+                serial.DiscardInBuffer();
                 tmp = serial.BytesToRead;
             }
             catch (Exception e)
@@ -665,15 +665,17 @@ namespace USBExchange_module
 
             try
             {
-                while (tmp == serial.BytesToRead)
+                int last;
+                do
                 {
+                    last = serial.BytesToRead;
                     Thread.Sleep(100);
-                    if (tmp == serial.BytesToRead) break;
-                }
+                } while (last != serial.BytesToRead);
             }
             catch
             {
                 isDone = false;
+                isBusy = false;
                 return Inp_data;
             }
 
@@ -683,7 +685,7 @@ namespace USBExchange_module
                 byte[] buff = new byte[temp];
                 try
                 {
-                    serial.Read(buff, 0, temp);
+                    Array.Resize(ref buff, serial.Read(buff, 0, temp));
                 }
                 catch
                 {
@@ -699,6 +701,7 @@ namespace USBExchange_module
             serial.DiscardInBuffer();
             serial.DiscardOutBuffer();
 
+            isBusy = false;
             return Inp_data;
         }
         /// <summary>
