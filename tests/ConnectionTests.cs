@@ -85,6 +85,13 @@ namespace SELVERIA.Tests
             Assert.Equal(1, app.Get(m => m.DeviceAdress));
             Assert.Equal(Parity.Even, app.Get(m => m.PortParity));
             Assert.Equal(StopBits.Two, app.Get(m => m.PortStopBits));
+
+            // OK keeps a saved port that is not in the dialog's list
+            app.OnForm<formConnectSett>(f => App.Field<Button>(f, "btnOK").PerformClick());
+            app.Click(app.Main, "TSMenuItemConnectSettings_Click");
+            app.WaitIdle();
+            Assert.Equal(app.Port, app.Get(m => m.Port));
+            Assert.True(app.Get(m => m.device.online));
         }
 
         [Fact]
@@ -132,14 +139,18 @@ namespace SELVERIA.Tests
                 Assert.False(bad.Result.isDone);
                 Assert.Empty(pty.Read(1500));
 
+                // A late reply already waiting is not the answer; bytes after the checksum are not data.
+                pty.Write(HartReply(new byte[] { 0x80 }, 1, 0, 0, 0x99, 0x99));
+                Thread.Sleep(300);
                 var good = Task.Run(() => device.hart.ReadWait(1, new byte[0], false));
                 pty.Read();
-                pty.Write(HartReply(new byte[] { 0x80 }, 1, 0, 0x10, 0x41, 0x20));
+                pty.Write(HartReply(new byte[] { 0x80 }, 1, 0, 0x10, 0x41, 0x20).Concat(new byte[] { 0, 0 }).ToArray());
                 Assert.True(good.Result.isDone);
                 Assert.Equal(1, good.Result.CMD);
                 Assert.Equal(0, good.Result.Status1);
                 Assert.Equal(0x10, good.Result.Status2);
                 Assert.Equal(new byte[] { 0x41, 0x20 }, good.Result.InData);
+                Assert.False(device.hart.IsBusy);
 
                 app.Do(m => device.ReadDeviceInfo());
                 pty.Read();

@@ -197,6 +197,8 @@ namespace SELVERIA.Tests
             var rotate = App.Field<ComboBox>(w, "comboBoxRotate");
             int[] want = app.Get(m => new[] { (marking.SelectedIndex + 1) % 3, (current.SelectedIndex + 1) % 4, 1 - rotate.SelectedIndex });
             app.Do(m => { marking.SelectedIndex = want[0]; current.SelectedIndex = want[1]; rotate.SelectedIndex = want[2]; });
+            Assert.Equal(System.Drawing.Color.Orange, app.Get(m => marking.BackColor));
+            Assert.Equal(System.Drawing.Color.Orange, app.Get(m => current.BackColor));
             app.Click(w, "tsBtnWrite_Click");
             app.WaitIdle();
             app.Do(m => { m.device.DeviceData.marking.value = 9; m.device.DeviceData.display_current.value = 9; m.device.DeviceData.display_rotate.value = 9; });
@@ -204,6 +206,7 @@ namespace SELVERIA.Tests
             app.WaitIdle();
             Assert.Equal(want, app.Get(m => new[] { (int)m.device.DeviceData.marking.value, (int)m.device.DeviceData.display_current.value, (int)m.device.DeviceData.display_rotate.value }));
             Assert.Equal(want, app.Get(m => new[] { marking.SelectedIndex, current.SelectedIndex, rotate.SelectedIndex }));
+            Assert.Equal(System.Drawing.Color.White, app.Get(m => marking.BackColor));
         }
     }
 }

@@ -222,6 +222,17 @@ namespace SELVERIA.Tests
             Assert.Equal(before.KfAK.value, app.Get(m => m.device.DeviceData.KfAK.value));
             Assert.Equal((before.min_period.value + 1).ToString(), Text(w, "tbMinPeriod"));
 
+            // under a culture whose decimal separator is a dot, a typed dot is that separator
+            // (Invoke restores the culture when the call returns)
+            app.Do(m =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                App.Field<Control>(w, "tbKpofa").Text = "1.5";
+                w.GetType().GetMethod("btnWrite_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(w, new object[] { null, EventArgs.Empty });
+            });
+            app.WaitIdle();
+            Assert.Equal(1.5f, app.Get(m => m.device.DeviceData.kpofa.value));
+
             var grid = App.Field<DataGridView>(w, "dgvPiecewise");
             app.Click(w, "btnReadPiecewise_Click");
             app.WaitIdle();
@@ -235,7 +246,7 @@ namespace SELVERIA.Tests
             Assert.Equal(6500f, app.Get(m => m.device.PiecewiseData[2].out_val));
             Assert.Equal(6500f, app.Get(m => (float)grid[1, 2].Value));
 
-            // over HART the page shows the gauge's slot 130 (kpofa) and writes it back unchanged
+            // over HART the page shows the gauge's slot 130 (kpofa, 1.5 as written above) and writes it back unchanged
             float kpofa = app.Get(m => m.device.DeviceData.kpofa.value);
             app.Connect(__Protocol.HART);
             EnterPassword("1234");

@@ -521,7 +521,8 @@ namespace SELVERIA
             else
             {               
                 // A new device object is created on every connect, and handlers are subscribed to
-                // that instance.
+                // that instance; the previous one is released.
+                device.Dispose();
                 device = new ElsaZa.SELVERIA_Device(this, _protocol);
                 device.DataUpdated += DoUpdateData;
                 device.RegularDataUpdated += DoRegularUpdateData;
@@ -828,6 +829,7 @@ namespace SELVERIA
                     case "Two": _stop_bits = StopBits.Two; break;
                     case "OnePointFive": _stop_bits = StopBits.OnePointFive; break;
                 }
+                CurrUserPath.Close();
             }
         }
 
@@ -1340,7 +1342,15 @@ namespace SELVERIA
         {
             logprint("Чтение параметров из файла");
             XmlDocument doc = new XmlDocument();
-            doc.Load(PathSett);
+            try
+            {
+                doc.Load(PathSett);
+            }
+            catch (Exception ex)
+            {
+                logprintln("[Ошибка] : " + ex.Message, Color.Red);
+                return;
+            }
             logprint(".");
             Object odid = device.DeviceData;
             LoadToStructure(doc, ref odid, "DeviceData");
@@ -1633,6 +1643,7 @@ namespace SELVERIA
         {
             formCalibrationDevice f = new formCalibrationDevice(this);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void ButtonSave_Click(object sender, EventArgs e)

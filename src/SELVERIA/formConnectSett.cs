@@ -24,12 +24,13 @@ namespace SELVERIA
         }
 
         /// <summary>
-        /// Copies only the cached fields, never the controls. Cancel skips this, so MainForm keeps
-        /// its previous settings.
+        /// Copies the cached fields and, for USB, the automatic port box. Cancel skips this, so
+        /// MainForm keeps its previous settings.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             //возвращаем  настройки
+            if (_protocol == __Protocol.USB) main.AutoUSBPort = cbAutoUSBPort.Checked;
             main.Protocol = _protocol;
             main.Port = _port;
             main.BaudRate = _baudrate;
@@ -43,9 +44,11 @@ namespace SELVERIA
         {
             //набиваем автоматические значения
             CBPort.Items.AddRange(SerialPort.GetPortNames());
+            _port = main.Port;
+            _baudrate = main.BaudRate;
             CBPort.Text = main.Port;
             // The baud list is filled only when ports exist. With no ports the list stays empty,
-            // and _baudrate keeps 19200 unless an index change occurs.
+            // and _baudrate keeps the saved rate unless an index change occurs.
             if (CBPort.Items.Count > 0)    // если порт(ы) есть
             {
                 CBBaudRate.Items.Add("1200");

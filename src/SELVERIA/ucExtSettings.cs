@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SELVERIA
@@ -155,17 +156,16 @@ namespace SELVERIA
             check &= ushort.TryParse(tbDAC2_4mA.Text, out main.device.DeviceData.DAC2_4mA.value);
             check &= ushort.TryParse(tbDAC2_20mA.Text, out main.device.DeviceData.DAC2_20mA.value);
 
-            // A typed dot becomes a comma so the value parses under a culture whose decimal
-            // separator is a comma. Under a dot-separator culture "1.5" becomes "1,5", and the
-            // comma is then handled by that culture's rules.
-            check &= float.TryParse(tbKfAK.Text.Replace('.', ','), out main.device.DeviceData.KfAK.value);
-            check &= float.TryParse(tbKfMK.Text.Replace('.', ','), out main.device.DeviceData.KfMK.value);
-            check &= float.TryParse(tbKfMK2.Text.Replace('.', ','), out main.device.DeviceData.KfMK2.value);
+            // A typed comma becomes a dot and the value parses with the invariant culture, so a
+            // comma and a dot are both read as the decimal separator under any culture.
+            check &= float.TryParse(tbKfAK.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out main.device.DeviceData.KfAK.value);
+            check &= float.TryParse(tbKfMK.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out main.device.DeviceData.KfMK.value);
+            check &= float.TryParse(tbKfMK2.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out main.device.DeviceData.KfMK2.value);
 
-            check &= float.TryParse(tbPorogVpulse.Text.Replace('.', ','), out main.device.DeviceData.porogVimpuls.value);
+            check &= float.TryParse(tbPorogVpulse.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out main.device.DeviceData.porogVimpuls.value);
             check &= ushort.TryParse(tbMinPeriod.Text, out main.device.DeviceData.min_period.value);
 
-            check &= float.TryParse(tbKpofa.Text.Replace('.', ','), out main.device.DeviceData.kpofa.value);
+            check &= float.TryParse(tbKpofa.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out main.device.DeviceData.kpofa.value);
 
             // The loop 1 DAC codes must be non-zero only on hardware revision 1. The loop 2 codes
             // and the pulse threshold must always be positive.

@@ -152,18 +152,6 @@ namespace SELVERIA
                 comboBoxRotate.SelectedIndex = (int)main.device.DeviceData.display_rotate.value;
             else
                 comboBoxRotate.SelectedIndex = -1;
-
-            // Runs last so every box shows white, meaning "matches the device", after the
-            // selection handlers above have turned them orange.
-            comboBoxString1.BackColor = Color.White;
-            comboBoxString2.BackColor = Color.White;
-
-            comboBoxEdIzm1.BackColor = Color.White;
-            comboBoxEdIzm2.BackColor = Color.White;
-
-            comboBoxCurrentString.BackColor = Color.White;
-            comboBoxMarking.BackColor = Color.White;
-            comboBoxRotate.BackColor = Color.White;
         }
 
         /// <summary>
@@ -173,6 +161,18 @@ namespace SELVERIA
         public void UpadateIndicator()
         {
             UpadateFields();
+
+            // Runs after the fields are refreshed from the device, so every box shows white,
+            // meaning "matches the device", after the selection handlers have turned them orange.
+            comboBoxString1.BackColor = Color.White;
+            comboBoxString2.BackColor = Color.White;
+
+            comboBoxEdIzm1.BackColor = Color.White;
+            comboBoxEdIzm2.BackColor = Color.White;
+
+            comboBoxCurrentString.BackColor = Color.White;
+            comboBoxMarking.BackColor = Color.White;
+            comboBoxRotate.BackColor = Color.White;
             EnableAll();
         }
 
@@ -208,7 +208,8 @@ namespace SELVERIA
         {
             // The preview is rebuilt from nothing on every call: new bitmap, a 5 px margin, two
             // main lines, optional labels, status boxes and a current line. At the end it calls
-            // UpadateFields, which can fire the combo box handlers and re-enter this method.
+            // UpadateFields, which fires the combo box handlers, and so re-enters this method,
+            // only for a unit the preview has changed.
             Color BackColor = Color.Silver;
 
             bufferImage = new Bitmap(_ind_Width, _ind_Height);
@@ -491,15 +492,20 @@ namespace SELVERIA
             // updates even while the control is otherwise busy.
             if (pictureBoxIndicator.Image != null && bufferImage != null)
             {
+                Image oldImage = pictureBoxIndicator.Image;
                 pictureBoxIndicator.Image = bufferImage;
+                oldImage.Dispose();
                 // Обновить картинку на форме
                 pictureBoxIndicator.Invalidate();
                 pictureBoxIndicator.Update();
             }
 
-            // Only the Graphics object is released here; the bitmap stays in use as the PictureBox
-            // image, and the fonts and pens created per call are left to the runtime.
+            // The bitmap stays in use as the PictureBox image; the Graphics object and the fonts
+            // are released here.
             gr.Dispose();
+            font1.Dispose();
+            font2.Dispose();
+            font3.Dispose();
 
             // Обновить список на форме
             UpadateFields();
@@ -511,34 +517,33 @@ namespace SELVERIA
         }
 
         /// <summary>
-        /// Centres inside the 128 px area after the margin shift. A string wider than that gives a
-        /// negative X, which the ushort cast turns into a very large value, so the text is drawn
-        /// off-image.
+        /// Centres inside the 128 px area after the margin shift. A string wider than that starts
+        /// at the left edge.
         /// </summary>
         private void Disp_Printf2_centr(ushort Y, string str, Font fnt)
         {
             SizeF strSize = gr.MeasureString(str, fnt);
-            ushort X = (ushort)((_Xmax - (float)strSize.Width) / 2);
+            ushort X = (ushort)Math.Max(0, (_Xmax - (float)strSize.Width) / 2);
 
             gr.DrawString(str, fnt, IndicatorBrush, new Point(X, Y));
         }
 
         /// <summary>
-        /// Right-aligns against _Xmax, so the text ends at the right margin. The same ushort wrap
-        /// applies when the text is wider than the area.
+        /// Right-aligns against _Xmax, so the text ends at the right margin. A string wider than
+        /// the area starts at the left edge.
         /// </summary>
         private void Disp_Printf2_right(ushort Y, string str, Font fnt)
         {
             SizeF strSize = gr.MeasureString(str, fnt);
-            ushort X = (ushort)(_Xmax - (float)strSize.Width);
+            ushort X = (ushort)Math.Max(0, _Xmax - (float)strSize.Width);
 
             gr.DrawString(str, fnt, IndicatorBrush, new Point(X, Y));
         }
 
         private void Disp_DrawRectangle(int x, int y, int width, int height)
         {
-            Pen pen = new Pen(IndicatorBrush);
-            gr.DrawRectangle(pen, new Rectangle(x,y,width,height));
+            using (Pen pen = new Pen(IndicatorBrush))
+                gr.DrawRectangle(pen, new Rectangle(x,y,width,height));
         }
 
         private void comboBoxString1_SelectedIndexChanged(object sender, EventArgs e)

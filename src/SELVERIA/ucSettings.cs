@@ -140,7 +140,7 @@ namespace SELVERIA
 
             // Clears every mode radio button before the switch sets one, so a mode value outside 0
             // to 2 leaves none of them checked on screen.
-            radioButtonMode0.Checked = radioButtonMode1.Checked = radioButtonMode0.Checked = false;
+            radioButtonMode0.Checked = radioButtonMode1.Checked = radioButtonMode2.Checked = false;
             switch (main.device.DeviceData.mode.value)
             {
                 case 0: radioButtonMode0.Checked = true; break;
@@ -148,8 +148,7 @@ namespace SELVERIA
                 case 2: radioButtonMode2.Checked = true; break;
                 default: break;
             }
-            // An out-of-range filter number clears the selection. Writing then casts -1 to ushort,
-            // which gives 65535.
+            // An out-of-range filter number clears the selection, and a write is then refused.
             if (main.device.DeviceData.out_filter_num.value < cbDetectorsFilter.Items.Count)
                 cbDetectorsFilter.SelectedIndex = (int)main.device.DeviceData.out_filter_num.value;
             else
@@ -281,6 +280,7 @@ namespace SELVERIA
                 default: main.device.DeviceData.index_alarm1.value = 0;             break;
             }
             main.device.DeviceData.out_filter_num.value = (ushort)cbDetectorsFilter.SelectedIndex;
+            retval &= cbDetectorsFilter.SelectedIndex > -1;
 
             switch (cbAlarmCode2.SelectedIndex)
             {
