@@ -48,10 +48,10 @@ namespace SELVERIA.Tests
                 var exchange = Task.Run(() => big ? usb.ReadWaitBIG(162, new byte[] { 4, 4 }) : usb.ReadWait(162, new byte[] { 4, 4 }));
                 pty.Read();
                 Thread.Sleep(250);
-                for (int i = 0; i < reply.Count; i += 7)
+                for (int i = 0; i < reply.Count; i += 5)
                 {
-                    pty.Write(reply.Skip(i).Take(7).ToArray());
-                    Thread.Sleep(40);
+                    pty.Write(reply.Skip(i).Take(5).ToArray());
+                    Thread.Sleep(25);
                 }
                 var got = exchange.Result;
                 usb.ClosePort();
