@@ -228,7 +228,7 @@ namespace SELVERIA.Tests
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 App.Field<Control>(w, "tbKpofa").Text = "1.5";
-                w.GetType().GetMethod("btnWrite_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(w, new object[] { null, EventArgs.Empty });
+                app.Click(w, "btnWrite_Click");
             });
             app.WaitIdle();
             Assert.Equal(1.5f, app.Get(m => m.device.DeviceData.kpofa.value));
