@@ -418,7 +418,7 @@ namespace SELVERIA
             this.tssBtnStopBackgraund.Size = new System.Drawing.Size(21, 20);
             this.tssBtnStopBackgraund.Text = "Остановить";
             this.tssBtnStopBackgraund.Visible = false;
-            this.tssBtnStopBackgraund.ButtonClick += new System.EventHandler(this.toolStripSplitButton1_ButtonClick);
+            this.tssBtnStopBackgraund.ButtonClick += new System.EventHandler(this.tssBtnStopBackgraund_ButtonClick);
             // 
             // splitContainer1
             // 

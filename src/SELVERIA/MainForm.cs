@@ -888,9 +888,9 @@ namespace SELVERIA
                         // The found device is accepted only when the manufacturer and the internal
                         // type match the MANUFACTURER and DEVICE_ID values. Its short address then
                         // replaces the configured one.
-                        if(device.HARTDeviceData.Manufacturer==251)
+                        if(device.HARTDeviceData.Manufacturer==MANUFACTURER)
                         {
-                            if(device.HARTDeviceData.Manufacturer_device_type== 7)
+                            if(device.HARTDeviceData.Manufacturer_device_type== DEVICE_ID)
                             {
                                 device.hart.HartSettings.Manufacturer_code = device.HARTDeviceData.Manufacturer;
                                 device.hart.HartSettings.HART_Device_Revision_Level = device.HARTDeviceData.HART_Device_Revision_Level;
@@ -1109,8 +1109,7 @@ namespace SELVERIA
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            byte[] parr = new byte[10];
-            parr = CodingString("RADAR BELTARA-RBU   ");
+            byte[] parr = CodingString("RADAR BELTARA-RBU   ");
             String s = "";
             for (int i = 0; i < parr.Length; i++)
             {
@@ -1131,9 +1130,6 @@ namespace SELVERIA
             int rem = charArr.Length * 3 % 4;
 
             byte[] retArr = new byte[retLenght + rem]; //дополнительные байты в массиве для оставшихся бит
-
-            int maxLenght;
-            maxLenght = charArr.Length;
 
             for (int i = 0, j = 0; i < charArr.Length; i += 4)
             {
@@ -1177,8 +1173,8 @@ namespace SELVERIA
 
             if (f.ShowDialog() == DialogResult.OK)
             {                
-                // Command 0x02 sends the password value that the dialog stored in the device data.
-                device.WritePassword(0x02, device.DeviceData.in_service_password.value, 0);
+                // The service password type sends the password value that the dialog stored in the device data.
+                device.WritePassword(ElsaZa.SELVERIA_Device.PASS_TYPE_SERVICE, device.DeviceData.in_service_password.value, 0);
             }
 
             f.Dispose();            
@@ -1413,7 +1409,7 @@ namespace SELVERIA
         }
 
 
-        private void toolStripSplitButton1_ButtonClick(object sender, EventArgs e)
+        private void tssBtnStopBackgraund_ButtonClick(object sender, EventArgs e)
         {
             device.device_background_worker.CancelAsync();
         }
@@ -1422,7 +1418,7 @@ namespace SELVERIA
         {
             // The status is shown as a 16-digit binary string, for example 5 becomes
             // 0000000000000101.
-            tsLabelDeviceStatus.Text = Convert.ToString((int)device.Status, 2).PadLeft(16, '0');
+            tsLabelDeviceStatus.Text = Convert.ToString(device.Status, 2).PadLeft(16, '0');
         }
 
         #region Отображение дерева
@@ -1516,7 +1512,7 @@ namespace SELVERIA
 
         private uint setU32Flag(uint val, byte position)
         {
-            return (uint)(val | (1u << position));
+            return val | (1u << position);
         }
 
         bool CheckVersionFirmware()

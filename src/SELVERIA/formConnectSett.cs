@@ -293,8 +293,7 @@ namespace SELVERIA
             //try new
             if (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 1)//new mehtod Windows 7 x64 and x32
             {
-                var list = new List<String>();
-                list = UsbComFinder.FindComPorts("0483", "5740", "BELTARA-RBU");
+                var list = UsbComFinder.FindComPorts("0483", "5740", "BELTARA-RBU");
                 // No match leaves the result empty. Several matches are only listed to the user,
                 // and the result also stays empty.
                 if (list.Count < 1)

@@ -153,7 +153,7 @@ namespace SELVERIA
             this.tbMinPeriod.Size = new System.Drawing.Size(80, 20);
             this.tbMinPeriod.TabIndex = 6;
             this.tbMinPeriod.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbMinPeriod.TextChanged += new System.EventHandler(this.tbFNCH_TextChanged);
+            this.tbMinPeriod.TextChanged += new System.EventHandler(this.tbMinPeriod_TextChanged);
             // 
             // label12
             // 
@@ -247,7 +247,7 @@ namespace SELVERIA
             this.tbKfMK2.Size = new System.Drawing.Size(100, 20);
             this.tbKfMK2.TabIndex = 6;
             this.tbKfMK2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbKfMK2.TextChanged += new System.EventHandler(this.tbKfc_TextChanged);
+            this.tbKfMK2.TextChanged += new System.EventHandler(this.tbKfMK2_TextChanged);
             // 
             // tbKfMK
             // 
@@ -256,7 +256,7 @@ namespace SELVERIA
             this.tbKfMK.Size = new System.Drawing.Size(100, 20);
             this.tbKfMK.TabIndex = 5;
             this.tbKfMK.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbKfMK.TextChanged += new System.EventHandler(this.tbKfb_TextChanged);
+            this.tbKfMK.TextChanged += new System.EventHandler(this.tbKfMK_TextChanged);
             // 
             // tbKfAK
             // 
@@ -265,7 +265,7 @@ namespace SELVERIA
             this.tbKfAK.Size = new System.Drawing.Size(100, 20);
             this.tbKfAK.TabIndex = 4;
             this.tbKfAK.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbKfAK.TextChanged += new System.EventHandler(this.tbKfa_TextChanged);
+            this.tbKfAK.TextChanged += new System.EventHandler(this.tbKfAK_TextChanged);
             // 
             // label9
             // 

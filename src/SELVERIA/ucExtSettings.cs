@@ -104,8 +104,8 @@ namespace SELVERIA
             tbAmplZone1.Text = main.device.DeviceData.ampl_zone1.value.ToString();
             tbAmplZone2.Text = main.device.DeviceData.ampl_zone2.value.ToString();
             tbAmplK.Text = main.device.DeviceData.ampl_K.value.ToString();
-            cbAmplEnable.Checked = main.device.getSwitch(4);
-            cbInhibitor.Checked = main.device.getSwitch(5);
+            cbAmplEnable.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_AMPL);
+            cbInhibitor.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_INHIB);
 
             tbKpofa.Text = main.device.DeviceData.kpofa.value.ToString("F2");
 
@@ -183,14 +183,14 @@ namespace SELVERIA
 
             // The switch bits are set in device memory before the validity result is known.
             if (cbAmplEnable.Checked)
-                main.device.setSwitch(4);
+                main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_AMPL);
             else
-                main.device.resetSwitch(4);
+                main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_AMPL);
 
             if (cbInhibitor.Checked)
-                main.device.setSwitch(5);
+                main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_INHIB);
             else
-                main.device.resetSwitch(5);
+                main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_INHIB);
 
             check &= ushort.TryParse(tbAmplZone1.Text, out main.device.DeviceData.ampl_zone1.value);
             check &= ushort.TryParse(tbAmplZone2.Text, out main.device.DeviceData.ampl_zone2.value);
@@ -240,22 +240,22 @@ namespace SELVERIA
             tbDAC2_20mA.BackColor = System.Drawing.Color.Orange;
         }
 
-        private void tbKfa_TextChanged(object sender, EventArgs e)
+        private void tbKfAK_TextChanged(object sender, EventArgs e)
         {
             tbKfAK.BackColor = System.Drawing.Color.Orange;
         }
 
-        private void tbKfb_TextChanged(object sender, EventArgs e)
+        private void tbKfMK_TextChanged(object sender, EventArgs e)
         {
             tbKfMK.BackColor = System.Drawing.Color.Orange;
         }
 
-        private void tbKfc_TextChanged(object sender, EventArgs e)
+        private void tbKfMK2_TextChanged(object sender, EventArgs e)
         {
             tbKfMK2.BackColor = System.Drawing.Color.Orange;
         }
 
-        private void tbFNCH_TextChanged(object sender, EventArgs e)
+        private void tbMinPeriod_TextChanged(object sender, EventArgs e)
         {
             tbMinPeriod.BackColor = System.Drawing.Color.Orange;
         }
@@ -267,8 +267,8 @@ namespace SELVERIA
         private void btnSetCurrent1_Click(object sender, EventArgs e)
         {
             float val;
-            // This text is parsed in the current culture as typed, without the dot-to-comma
-            // replacement used for the settings fields.
+            // This text is parsed in the current culture as typed, without the comma-to-dot
+            // replacement and invariant culture used for the settings fields.
             if (float.TryParse(tbSetCurrent1.Text, out val))
             {
                 // BitConverter returns bytes in host order, which is little-endian on Windows. The
@@ -559,7 +559,7 @@ namespace SELVERIA
         public void UpdatePiecewise()
         {
             dgvPiecewise.Rows.Clear();
-            for (byte i = 0; i < 20; i++)
+            for (byte i = 0; i < ElsaZa.SELVERIA_Device.PIECEWISE_TABLE_SIZE; i++)
             {
                 dgvPiecewise.Rows.Add(new object[] { main.device.PiecewiseData[i].in_val, main.device.PiecewiseData[i].out_val });
             }
@@ -592,7 +592,7 @@ namespace SELVERIA
         private bool ReadFromDGVPiecewise()
         {
             float val;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < ElsaZa.SELVERIA_Device.PIECEWISE_TABLE_SIZE; i++)
             {
                 // An empty cell has a null Value, so ToString would throw here rather than report
                 // the row.

@@ -80,7 +80,7 @@ namespace SELVERIA
             main = mainf;
             InitializeComponent();
 
-            pictureBoxIndicator.Image = (Image)new Bitmap(_ind_Width, _ind_Height);
+            pictureBoxIndicator.Image = new Bitmap(_ind_Width, _ind_Height);
         }
 
         /// <summary>
@@ -105,51 +105,51 @@ namespace SELVERIA
         /// <summary>
         /// Copies each stored index into its combo box when it lies inside that box's item list;
         /// anything at or past Items.Count clears the selection to -1 instead of throwing. Setting
-        /// SelectedIndex raises the SelectedIndexChanged handlers, which write the value back to
-        /// DeviceData, redraw the preview and paint the box orange, so the white reset at the end
-        /// has to come after all seven assignments.
+        /// SelectedIndex raises the SelectedIndexChanged handlers, which paint the box orange and, for all but the rotate
+        /// box, write the value back to DeviceData and redraw the preview, so UpadateIndicator's
+        /// white reset has to come after this method.
         /// </summary>
         public void UpadateFields()
         {
             // Чтения из устройства списка
             if (main.device.DeviceData.indx_var_str1.value < comboBoxString1.Items.Count)
-                comboBoxString1.SelectedIndex = (int)main.device.DeviceData.indx_var_str1.value;
+                comboBoxString1.SelectedIndex = main.device.DeviceData.indx_var_str1.value;
             else
                 comboBoxString1.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.indx_ed_izm_var_str1.value < comboBoxEdIzm1.Items.Count)
-                comboBoxEdIzm1.SelectedIndex = (int)main.device.DeviceData.indx_ed_izm_var_str1.value;
+                comboBoxEdIzm1.SelectedIndex = main.device.DeviceData.indx_ed_izm_var_str1.value;
             else
                 comboBoxEdIzm1.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.indx_var_str2.value < comboBoxString2.Items.Count)
-                comboBoxString2.SelectedIndex = (int)main.device.DeviceData.indx_var_str2.value;
+                comboBoxString2.SelectedIndex = main.device.DeviceData.indx_var_str2.value;
             else
                 comboBoxString2.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.indx_ed_izm_var_str2.value < comboBoxEdIzm2.Items.Count)
-                comboBoxEdIzm2.SelectedIndex = (int)main.device.DeviceData.indx_ed_izm_var_str2.value;
+                comboBoxEdIzm2.SelectedIndex = main.device.DeviceData.indx_ed_izm_var_str2.value;
             else
                 comboBoxEdIzm2.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.marking.value < comboBoxMarking.Items.Count)
-                comboBoxMarking.SelectedIndex = (int)main.device.DeviceData.marking.value;
+                comboBoxMarking.SelectedIndex = main.device.DeviceData.marking.value;
             else
                 comboBoxMarking.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.display_current.value < comboBoxCurrentString.Items.Count)
-                comboBoxCurrentString.SelectedIndex = (int)main.device.DeviceData.display_current.value;
+                comboBoxCurrentString.SelectedIndex = main.device.DeviceData.display_current.value;
             else
                 comboBoxCurrentString.SelectedIndex = -1;
 
             // Чтения из устройства списка
             if (main.device.DeviceData.display_rotate.value < comboBoxRotate.Items.Count)
-                comboBoxRotate.SelectedIndex = (int)main.device.DeviceData.display_rotate.value;
+                comboBoxRotate.SelectedIndex = main.device.DeviceData.display_rotate.value;
             else
                 comboBoxRotate.SelectedIndex = -1;
         }
@@ -268,11 +268,11 @@ namespace SELVERIA
                 if (mark_ind < 2 && main.device.DeviceData.indx_ed_izm_var_str1.value > 3)
                     main.device.DeviceData.indx_ed_izm_var_str1.value = 1;
 
-                if (mark_ind == 2)
+                if (mark_ind == VAR_TEMPERATURE)
                     main.device.DeviceData.indx_ed_izm_var_str1.value = 4;
-                if (mark_ind == 3)
+                if (mark_ind == VAR_AMPLITUDE_LEVEL)
                     main.device.DeviceData.indx_ed_izm_var_str1.value = 5;
-                if (mark_ind == 4 && main.device.DeviceData.indx_ed_izm_var_str1.value < 6 && main.device.DeviceData.indx_ed_izm_var_str1.value > 7)
+                if (mark_ind == VAR_TARING && main.device.DeviceData.indx_ed_izm_var_str1.value < 6 && main.device.DeviceData.indx_ed_izm_var_str1.value > 7)
                     main.device.DeviceData.indx_ed_izm_var_str1.value = 9;
             }
 
@@ -361,11 +361,11 @@ namespace SELVERIA
                     if (mark_ind2 < 2 && main.device.DeviceData.indx_ed_izm_var_str2.value > 3)
                         main.device.DeviceData.indx_ed_izm_var_str2.value = 1;
 
-                    if (mark_ind2 == 2)
+                    if (mark_ind2 == VAR_TEMPERATURE)
                         main.device.DeviceData.indx_ed_izm_var_str2.value = 4;
-                    if (mark_ind2 == 3)
+                    if (mark_ind2 == VAR_AMPLITUDE_LEVEL)
                         main.device.DeviceData.indx_ed_izm_var_str2.value = 5;
-                    if (mark_ind2 == 4 && main.device.DeviceData.indx_ed_izm_var_str2.value < 6 && main.device.DeviceData.indx_ed_izm_var_str2.value > 7)
+                    if (mark_ind2 == VAR_TARING && main.device.DeviceData.indx_ed_izm_var_str2.value < 6 && main.device.DeviceData.indx_ed_izm_var_str2.value > 7)
                         main.device.DeviceData.indx_ed_izm_var_str2.value = 9;
                 }
 
@@ -523,7 +523,7 @@ namespace SELVERIA
         private void Disp_Printf2_centr(ushort Y, string str, Font fnt)
         {
             SizeF strSize = gr.MeasureString(str, fnt);
-            ushort X = (ushort)Math.Max(0, (_Xmax - (float)strSize.Width) / 2);
+            ushort X = (ushort)Math.Max(0, (_Xmax - strSize.Width) / 2);
 
             gr.DrawString(str, fnt, IndicatorBrush, new Point(X, Y));
         }
@@ -535,7 +535,7 @@ namespace SELVERIA
         private void Disp_Printf2_right(ushort Y, string str, Font fnt)
         {
             SizeF strSize = gr.MeasureString(str, fnt);
-            ushort X = (ushort)Math.Max(0, _Xmax - (float)strSize.Width);
+            ushort X = (ushort)Math.Max(0, _Xmax - strSize.Width);
 
             gr.DrawString(str, fnt, IndicatorBrush, new Point(X, Y));
         }

@@ -71,15 +71,15 @@ namespace SELVERIA
             {
                 this.gbSV.Text = "ВТОРАЯ переменная(SV)";
                 this.cbMode2.Items.Clear();
-                this.cbMode2.Items.Add((object) "Величина");
+                this.cbMode2.Items.Add("Величина");
             }
             else
             {
                 this.gbSV.Text = "ВТОРАЯ переменная(SV)(Вторая токовая петля)";
                 this.cbMode2.Items.Clear();
-                this.cbMode2.Items.Add((object) "Токовый выход");
-                this.cbMode2.Items.Add((object) "Проценты");
-                this.cbMode2.Items.Add((object) "Величина");
+                this.cbMode2.Items.Add("Токовый выход");
+                this.cbMode2.Items.Add("Проценты");
+                this.cbMode2.Items.Add("Величина");
             }
             // Items.Clear resets the selection, so index 0 is set again here to fire
             // cbMode2_SelectedIndexChanged and load the unit and range for the new list.
@@ -96,9 +96,9 @@ namespace SELVERIA
         {
             // The PV simulation state is read only for hardware revision 1; on any other revision
             // the PV group is disabled and modeling1 keeps its last value.
-            if (this.main.device.DeviceData.HardRev.value == (byte)1)
+            if (this.main.device.DeviceData.HardRev.value == 1)
             {
-                if (this.main.device.DeviceData.modeling_mode_PV.value > (byte)0)
+                if (this.main.device.DeviceData.modeling_mode_PV.value > 0)
                     this.modeling1 = true;
                 else
                     this.modeling1 = false;
@@ -109,7 +109,7 @@ namespace SELVERIA
             }
             // Any non-zero simulation mode reported by the device counts as active, so the buttons
             // follow the device state rather than the last click.
-            if (this.main.device.DeviceData.modeling_mode_SV.value > (byte)0)
+            if (this.main.device.DeviceData.modeling_mode_SV.value > 0)
                 this.modeling2 = true;
             else
                 this.modeling2 = false;
@@ -166,26 +166,26 @@ namespace SELVERIA
             // the panel shows the new state even if the send fails.
             this.modeling1 = !this.modeling1;
             this.Check();
-            float v;
-            byte i;
+            float value;
+            byte mode;
             if (this.modeling1)
             {
-                v = (float) this.nudVal1.Value;
-                i = (byte) (this.cbMode1.SelectedIndex + 1);
+                value = (float) this.nudVal1.Value;
+                mode = (byte) (this.cbMode1.SelectedIndex + 1);
             }
             else
             {
-                v = 0.0f;
-                i = (byte)0;
+                value = 0.0f;
+                mode = 0;
             }
-            this.Modeling_1(i, v);
+            this.Modeling_1(mode, value);
         }
 
         private void btnApplyModeling1_Click(object sender, EventArgs e)
         {
-            float v = (float) this.nudVal1.Value;
-            byte i = (byte) (this.cbMode1.SelectedIndex + 1);
-            this.Modeling_1(i, v);
+            float value = (float) this.nudVal1.Value;
+            byte mode = (byte) (this.cbMode1.SelectedIndex + 1);
+            this.Modeling_1(mode, value);
         }
 
         private void cbMode1_SelectedIndexChanged(object sender, EventArgs e)
@@ -206,7 +206,7 @@ namespace SELVERIA
                         {
                             // A reading at or below 4 mA, including a dead loop at 0, is shown as
                             // 4 so it stays inside the 4 to 20 range.
-                            if ((double) this.main.device.DeviceData.loop1_current.value > 4.0)
+                            if (this.main.device.DeviceData.loop1_current.value > 4.0)
                                 this.nudVal1.Value = (Decimal) this.main.device.DeviceData.loop1_current.value;
                             else
                                 this.nudVal1.Value = new Decimal(4);
@@ -266,36 +266,36 @@ namespace SELVERIA
         {
             this.modeling2 = !this.modeling2;
             this.Check();
-            float v;
-            byte i;
+            float value;
+            byte mode;
             if (this.modeling2)
             {
-                v = (float) this.nudVal2.Value;
+                value = (float) this.nudVal2.Value;
                 // With a relay the combo holds only "Величина", so index plus one would give 1;
                 // mode 3 is forced so the device receives the same code as the third entry of the
                 // three-item list.
                 if (this.main.device.isHasRele)
-                    i = (byte)3;
+                    mode = 3;
                 else
-                    i = (byte)(this.cbMode2.SelectedIndex + 1);
+                    mode = (byte)(this.cbMode2.SelectedIndex + 1);
             }
             else
             {
-                v = 0.0f;
-                i = (byte)0;
+                value = 0.0f;
+                mode = 0;
             }
-            this.Modeling_2(i, v);
+            this.Modeling_2(mode, value);
         }
 
         private void btnApplyModeling2_Click(object sender, EventArgs e)
         {
-            float v = (float) this.nudVal2.Value;
-            byte i = (byte) (this.cbMode2.SelectedIndex + 1);
+            float value = (float) this.nudVal2.Value;
+            byte mode = (byte) (this.cbMode2.SelectedIndex + 1);
             // The index is computed first and then overridden, so with a relay the sent mode is
             // always 3 whatever the combo shows.
             if (this.main.device.isHasRele)
-                i = (byte)3;
-            this.Modeling_2(i, v);
+                mode = 3;
+            this.Modeling_2(mode, value);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace SELVERIA
             list.Add(bytes[2]);
             list.Add(bytes[1]);
             list.Add(bytes[0]);
-            this.main.device.RunInternalProgrammNOBackground((byte)15, list.ToArray());
+            this.main.device.RunInternalProgrammNOBackground(15, list.ToArray());
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace SELVERIA
             list.Add(bytes[2]);
             list.Add(bytes[1]);
             list.Add(bytes[0]);
-            this.main.device.RunInternalProgrammNOBackground((byte)16, list.ToArray());
+            this.main.device.RunInternalProgrammNOBackground(16, list.ToArray());
         }
 
         private void cbMode2_SelectedIndexChanged(object sender, EventArgs e)
@@ -373,7 +373,7 @@ namespace SELVERIA
                         {
                             if (this.main.device != null)
                             {
-                                if ((double) this.main.device.DeviceData.loop2_current.value > 4.0)
+                                if (this.main.device.DeviceData.loop2_current.value > 4.0)
                                     this.nudVal2.Value = (Decimal) this.main.device.DeviceData.loop2_current.value;
                                 else
                                     this.nudVal2.Value = new Decimal(4);
@@ -463,8 +463,8 @@ namespace SELVERIA
             this.nudVal1.BeginInit();
             this.nudVal2.BeginInit();
             this.SuspendLayout();
-            this.gbModeling.Controls.Add((Control) this.flowLayoutPanel1);
-            this.gbModeling.Controls.Add((Control) this.toolStrip1);
+            this.gbModeling.Controls.Add(this.flowLayoutPanel1);
+            this.gbModeling.Controls.Add(this.toolStrip1);
             this.gbModeling.Dock = DockStyle.Fill;
             this.gbModeling.Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold, GraphicsUnit.Point, (byte) 204);
             this.gbModeling.Location = new Point(0, 0);
@@ -478,20 +478,20 @@ namespace SELVERIA
             this.toolStrip1.Size = new Size(858, 25);
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "toolStrip1";
-            this.flowLayoutPanel1.Controls.Add((Control) this.gbPV);
-            this.flowLayoutPanel1.Controls.Add((Control) this.gbSV);
+            this.flowLayoutPanel1.Controls.Add(this.gbPV);
+            this.flowLayoutPanel1.Controls.Add(this.gbSV);
             this.flowLayoutPanel1.Dock = DockStyle.Fill;
             this.flowLayoutPanel1.Location = new Point(3, 44);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Size = new Size(858, 495);
             this.flowLayoutPanel1.TabIndex = 1;
-            this.gbSV.Controls.Add((Control) this.cbMode2);
-            this.gbSV.Controls.Add((Control) this.label1);
-            this.gbSV.Controls.Add((Control) this.labelVal2);
-            this.gbSV.Controls.Add((Control) this.nudVal2);
-            this.gbSV.Controls.Add((Control) this.btnBeginModeling2);
-            this.gbSV.Controls.Add((Control) this.labelEdIzm2);
-            this.gbSV.Controls.Add((Control) this.btnApplyModeling2);
+            this.gbSV.Controls.Add(this.cbMode2);
+            this.gbSV.Controls.Add(this.label1);
+            this.gbSV.Controls.Add(this.labelVal2);
+            this.gbSV.Controls.Add(this.nudVal2);
+            this.gbSV.Controls.Add(this.btnBeginModeling2);
+            this.gbSV.Controls.Add(this.labelEdIzm2);
+            this.gbSV.Controls.Add(this.btnApplyModeling2);
             this.gbSV.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte) 204);
             this.gbSV.Location = new Point(417, 3);
             this.gbSV.Name = "gbSV";
@@ -499,13 +499,13 @@ namespace SELVERIA
             this.gbSV.TabIndex = 0;
             this.gbSV.TabStop = false;
             this.gbSV.Text = "ВТОРАЯ переменная (SV) (Вторая токовая петля)";
-            this.gbPV.Controls.Add((Control) this.cbMode1);
-            this.gbPV.Controls.Add((Control) this.label8);
-            this.gbPV.Controls.Add((Control) this.labelVal1);
-            this.gbPV.Controls.Add((Control) this.nudVal1);
-            this.gbPV.Controls.Add((Control) this.btnBeginModeling1);
-            this.gbPV.Controls.Add((Control) this.labelEdIzm1);
-            this.gbPV.Controls.Add((Control) this.btnApplyModeling1);
+            this.gbPV.Controls.Add(this.cbMode1);
+            this.gbPV.Controls.Add(this.label8);
+            this.gbPV.Controls.Add(this.labelVal1);
+            this.gbPV.Controls.Add(this.nudVal1);
+            this.gbPV.Controls.Add(this.btnBeginModeling1);
+            this.gbPV.Controls.Add(this.labelEdIzm1);
+            this.gbPV.Controls.Add(this.btnApplyModeling1);
             this.gbPV.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte) 204);
             this.gbPV.Location = new Point(3, 3);
             this.gbPV.Name = "gbPV";
@@ -583,9 +583,9 @@ namespace SELVERIA
             this.cbMode1.FormattingEnabled = true;
             this.cbMode1.Items.AddRange(new object[3]
             {
-                (object) "Токовый выход",
-                (object) "Проценты",
-                (object) "Величина"
+                "Токовый выход",
+                "Проценты",
+                "Величина"
             });
             this.cbMode1.Location = new Point(155, 28);
             this.cbMode1.Name = "cbMode1";
@@ -596,9 +596,9 @@ namespace SELVERIA
             this.cbMode2.FormattingEnabled = true;
             this.cbMode2.Items.AddRange(new object[3]
             {
-                (object) "Токовый выход",
-                (object) "Проценты",
-                (object) "Величина"
+                "Токовый выход",
+                "Проценты",
+                "Величина"
             });
             this.cbMode2.Location = new Point(155, 28);
             this.cbMode2.Name = "cbMode2";
@@ -673,7 +673,7 @@ namespace SELVERIA
             this.btnApplyModeling2.Click += new EventHandler(this.btnApplyModeling2_Click);
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control) this.gbModeling);
+            this.Controls.Add(this.gbModeling);
             this.Name = "ucModeling";
             this.Size = new Size(864, 542);
             this.gbModeling.ResumeLayout(false);

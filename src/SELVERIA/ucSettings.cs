@@ -98,7 +98,7 @@ namespace SELVERIA
             // Only indices 0 to 4 match the five entries in CBVal1, and any other stored index
             // falls back to the first entry. FillPVEdizm must run after the index is set, because
             // it reads CBVal1.SelectedIndex.
-            ushort v = (ushort)main.device.DeviceData.indexPV.value;
+            ushort v = main.device.DeviceData.indexPV.value;
             if (v < 5) CBVal1.SelectedIndex = v;
             else CBVal1.SelectedIndex = 0;
             FillPVEdizm();
@@ -120,7 +120,7 @@ namespace SELVERIA
             tbMax1.Text = main.device.DeviceData.PVmax.value.ToString("F3");
             tbMin1.Text = main.device.DeviceData.PVmin.value.ToString("F3");
 
-            v = (ushort)main.device.DeviceData.indexSV.value;
+            v = main.device.DeviceData.indexSV.value;
             if (v < 5) CBVal2.SelectedIndex = v;
             else CBVal2.SelectedIndex = 0;
             FillSVEdizm();
@@ -150,7 +150,7 @@ namespace SELVERIA
             }
             // An out-of-range filter number clears the selection, and a write is then refused.
             if (main.device.DeviceData.out_filter_num.value < cbDetectorsFilter.Items.Count)
-                cbDetectorsFilter.SelectedIndex = (int)main.device.DeviceData.out_filter_num.value;
+                cbDetectorsFilter.SelectedIndex = main.device.DeviceData.out_filter_num.value;
             else
                 cbDetectorsFilter.SelectedIndex = -1;
             tbBlank.Text = main.device.DeviceData.blank.value.ToString();
@@ -169,10 +169,10 @@ namespace SELVERIA
             tbFtrackWin.Text = main.device.DeviceData.f_track_win.value.ToString();
             tbFtrackTim.Text = main.device.DeviceData.f_track_tim.value.ToString();
             tbLPFborder.Text = main.device.DeviceData.lpf_border.value.ToString();
-            cbFilter07.Checked = main.device.getSwitch(0);
-            cbFilter09.Checked = main.device.getSwitch(1);
-            cbTrackFiltr.Checked = main.device.getSwitch(2);
-            cbLPF.Checked = main.device.getSwitch(3);
+            cbFilter07.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P0);
+            cbFilter09.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P1);
+            cbTrackFiltr.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_TRACKING_FILTER);
+            cbLPF.Checked = main.device.getSwitch(ElsaZa.SELVERIA_Device.SWITCH_LPF);
 
             labelDeviceClock.ForeColor = Color.Black;
             // This resets the staleness counter in RTCtimer_Tick, so the device clock turns gray
@@ -261,14 +261,14 @@ namespace SELVERIA
             main.device.DeviceData.indexPV.value = (ushort)CBVal1.SelectedIndex;
             main.device.DeviceData.indexSV.value = (ushort)CBVal2.SelectedIndex;
 
-            if (cbTrackFiltr.Checked) main.device.setSwitch(2);
-            else main.device.resetSwitch(2);
-            if (cbFilter07.Checked) main.device.setSwitch(0);
-            else main.device.resetSwitch(0);
-            if (cbFilter09.Checked) main.device.setSwitch(1);
-            else main.device.resetSwitch(1);
-            if (cbLPF.Checked) main.device.setSwitch(3);
-            else main.device.resetSwitch(3);
+            if (cbTrackFiltr.Checked) main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_TRACKING_FILTER);
+            else main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_TRACKING_FILTER);
+            if (cbFilter07.Checked) main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P0);
+            else main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P0);
+            if (cbFilter09.Checked) main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P1);
+            else main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_FILTER_P1);
+            if (cbLPF.Checked) main.device.setSwitch(ElsaZa.SELVERIA_Device.SWITCH_LPF);
+            else main.device.resetSwitch(ElsaZa.SELVERIA_Device.SWITCH_LPF);
 
             // This mapping is the reverse of the one in UpdateSettings: list index 2 is stored as
             // 239. The two mappings must stay in step.

@@ -21,7 +21,7 @@ namespace SELVERIA
         public void updateAll()
         {
             dgvTaring.Rows.Clear();
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < ElsaZa.SELVERIA_Device.TARING_TABLE_SIZE; i++)
             {
                 dgvTaring.Rows.Add(new object[] { main.device.TaringData[i].in_val, main.device.TaringData[i].out_val });
             }
@@ -47,7 +47,7 @@ namespace SELVERIA
         private bool ReadFromDGVTaring()
         {
             float val;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < ElsaZa.SELVERIA_Device.TARING_TABLE_SIZE; i++)
             {
                 // Convert.ToString gives "" for an emptied cell, which then fails the parse.
                 bool isError_x = !float.TryParse(Convert.ToString(dgvTaring[0, i].Value), out val);
