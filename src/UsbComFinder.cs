@@ -35,7 +35,7 @@ public static class UsbComFinder
     private static readonly Guid PortsGuid = new Guid("4D36E978-E325-11CE-BFC1-08002BE10318");
     private static readonly DEVPROPKEY BusReportedDescKey = new DEVPROPKEY
     {
-        fmtid = new Guid("540B947E-8B40-45BC-A8A2-6A0B894CBD A2".Replace(" ","")),
+        fmtid = new Guid("540B947E-8B40-45BC-A8A2-6A0B894CBDA2"),
         pid = 4
     };
 

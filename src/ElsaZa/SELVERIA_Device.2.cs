@@ -214,9 +214,7 @@ namespace ElsaZa
             DeviceData.mag_max_index.slot = 0x001F;
             DeviceData.mag_max_index.value = 0;
 
-            // The slot of out_filter_num is taken from MAX_THRESOLD_CURVE_POINTS rather than a
-            // literal, so changing that constant moves this register.
-            DeviceData.out_filter_num.slot = MAX_THRESOLD_CURVE_POINTS;// кол-во значений фильтра огибающей
+            DeviceData.out_filter_num.slot = 0x20;// кол-во значений фильтра огибающей
             DeviceData.out_filter_num.value = 0;
 
             DeviceData.indx_var_str1.slot = 0x21;
@@ -458,15 +456,15 @@ namespace ElsaZa
             }
 
             // массив тарировки
-            TaringData = new sTaringTable[20];
-            for (int i = 0; i < 20; i++)
+            TaringData = new sTaringTable[TARING_TABLE_SIZE];
+            for (int i = 0; i < TARING_TABLE_SIZE; i++)
             {
                 TaringData[i].in_val = 0;
                 TaringData[i].out_val = 0;
             }
 
-            PiecewiseData = new sTaringTable[20];
-            for (int i = 0; i < 20; i++)
+            PiecewiseData = new sTaringTable[PIECEWISE_TABLE_SIZE];
+            for (int i = 0; i < PIECEWISE_TABLE_SIZE; i++)
             {
                 PiecewiseData[i].in_val = 0;
                 PiecewiseData[i].out_val = 0;
@@ -482,7 +480,7 @@ namespace ElsaZa
         {
             // The check is strictly greater than 5, so the sixth unanswered request is the one
             // that closes the port.
-            if (_connection_error > 5)  // неответ 5 раз - отключаемся
+            if (_connection_error > CONNECTION_ERROR_COUNT)  // неответ 5 раз - отключаемся
             {
                 // Disconnect already clears both flags. They are cleared again here so the state
                 // stays consistent even if Disconnect changes.

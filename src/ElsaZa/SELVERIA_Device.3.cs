@@ -172,7 +172,6 @@ namespace ElsaZa
             bte[1] = indata.Status2;
             _status = BitConverter.ToUInt16(bte, 0);
 
-            var lenght = indata.InData.Length;
 
 
 
@@ -352,7 +351,6 @@ namespace ElsaZa
                 // the error.
                 Echogramma.Clear();
 
-            var lenght = indata.InData.Length;
 
             try
             {
@@ -400,7 +398,6 @@ namespace ElsaZa
            
                 Signal.Clear();
 
-            var lenght = indata.InData.Length;
 
             try
             {
@@ -435,15 +432,14 @@ namespace ElsaZa
             bte[1] = indata.Status2;
             _status = BitConverter.ToUInt16(bte, 0);
             
-                PiecewiseData = new sTaringTable[20];
+                PiecewiseData = new sTaringTable[PIECEWISE_TABLE_SIZE];
 
-            var lenght = indata.InData.Length;
 
             try
             {
                 int k = 0;
 
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < PIECEWISE_TABLE_SIZE; i++)
                 {
                     // The per-pair catch zeroes every pair past the end of the data instead of
                     // aborting. Example: an 80-byte reply fills pairs 0–9, and pairs 10–19 become
@@ -480,15 +476,14 @@ namespace ElsaZa
             bte[1] = indata.Status2;
             _status = BitConverter.ToUInt16(bte, 0);
             
-                TaringData = new sTaringTable[20];
+                TaringData = new sTaringTable[TARING_TABLE_SIZE];
 
-            var lenght = indata.InData.Length;
 
             try
             {
                 int k = 0;
 
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < TARING_TABLE_SIZE; i++)
                 {
                     try
                     {
@@ -524,7 +519,6 @@ namespace ElsaZa
             _status = BitConverter.ToUInt16(bte, 0);
             MuliSpectrum.Clear();
 
-            var lenght = indata.InData.Length;
 
             try
             {
@@ -578,7 +572,6 @@ namespace ElsaZa
             // Echogramma is cleared here even though the samples go to FullFFT.
             Echogramma.Clear();
 
-            var lenght = indata.InData.Length;
 
             try
             {
@@ -803,8 +796,7 @@ namespace ElsaZa
             part1.Add(15);    //10
             part1.Add(16);    //11
             part1.Add(30);    //17
-            // This constant is used as a slot number in the list.
-            part1.Add(MAX_THRESOLD_CURVE_POINTS);    //18
+            part1.Add(32);    //18
             part1.Add(39);    //38
             List<byte> fpart1 = new List<byte>();
             fpart1.Add(101);  //0

@@ -35,7 +35,7 @@ namespace ElsaZa
             byte[] b2 = new byte[safe_HoldRegs_datasize];
             ushort bufferindex = 0;
             // Each point is packed as in_val then out_val, so point i starts at byte i * 8.
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < TARING_TABLE_SIZE; i++)
             {
                 BitConverter.GetBytes(TaringData[i].in_val).CopyTo(b, bufferindex);
                 bufferindex += 4;
@@ -143,7 +143,7 @@ namespace ElsaZa
             // The table is rebuilt from b2, which holds the echoed bytes, using the same
             // 8-bytes-per-point layout as on the way out.
             bufferindex = 0;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < TARING_TABLE_SIZE; i++)
             {
                 try
                 {
@@ -338,8 +338,7 @@ namespace ElsaZa
             twoBytes.Add((byte)15);
             twoBytes.Add((byte)16);
             twoBytes.Add((byte)30);   //Запись номинальных порогов
-            // The value of MAX_THRESOLD_CURVE_POINTS is used here as a slot number.
-            twoBytes.Add((byte)MAX_THRESOLD_CURVE_POINTS);   //Запись параметров порогов Life_Echo
+            twoBytes.Add((byte)32);   //Запись параметров порогов Life_Echo
             twoBytes.Add((byte)39);   //Запись - Uprog_По напряжению
             twoBytes.Add((byte)41);   //Запись - А1 0%
             twoBytes.Add((byte)42);   //Запись - А1 100%
@@ -471,7 +470,7 @@ namespace ElsaZa
             twoBytes.Add((byte)15);
             twoBytes.Add((byte)16);
             twoBytes.Add((byte)30);   //Запись номинальных порогов
-            twoBytes.Add((byte)MAX_THRESOLD_CURVE_POINTS);   //Запись параметров порогов Life_Echo
+            twoBytes.Add((byte)32);   //Запись параметров порогов Life_Echo
             twoBytes.Add((byte)39);   //Запись - Uprog_По напряжению
 
             twoBytes.Add((byte)47);   //Запись - Калибровка активного фильтра по амплитуде. время ожидания
@@ -541,7 +540,7 @@ namespace ElsaZa
             // 800-byte buffer go out as zeros.
             byte[] args = new byte[800];
             ushort index = 0;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < PIECEWISE_TABLE_SIZE; i++)
             {
                 BitConverter.GetBytes(PiecewiseData[i].in_val).CopyTo(args, index);
                 index += 4;
@@ -569,7 +568,7 @@ namespace ElsaZa
             // As with the piecewise table, only the first 160 of the 800 bytes carry points.
             byte[] args = new byte[800];
             ushort index = 0;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < TARING_TABLE_SIZE; i++)
             {
                 BitConverter.GetBytes(TaringData[i].in_val).CopyTo(args, index);
                 index += 4;
@@ -628,7 +627,7 @@ namespace ElsaZa
         private void USB_Write_function(byte[] twoBytes, byte[] fourBytes, BackgroundWorker worker)
         {
             worker.ReportProgress(2);
-            byte[] StatusByte = new byte[0];
+            byte[] valueBytes = new byte[0];
             byte b;
 
             List<byte> list = new List<byte>();
@@ -637,9 +636,9 @@ namespace ElsaZa
                 b = twoBytes[i];//index
                 list.Add(b);
                 // A slot value of 300 (0x012C) goes into the request as slot number, 0x01, 0x2C.
-                StatusByte = BitConverter.GetBytes((UInt16)GetParamBySlot(b));
-                list.Add(StatusByte[1]);
-                list.Add(StatusByte[0]);
+                valueBytes = BitConverter.GetBytes((UInt16)GetParamBySlot(b));
+                list.Add(valueBytes[1]);
+                list.Add(valueBytes[0]);
             }
             List<byte> list2 = new List<byte>();
             for (int i = 0; i < fourBytes.Length; i++)
@@ -650,14 +649,14 @@ namespace ElsaZa
                 {
                     // The Single cast is tried first; if it throws InvalidCastException, the value
                     // is taken as UInt32 instead.
-                    StatusByte = BitConverter.GetBytes((Single)GetParamBySlot(b));
+                    valueBytes = BitConverter.GetBytes((Single)GetParamBySlot(b));
                 }
                 catch (InvalidCastException)
                 {
                     Console.WriteLine("Conversion failed.");
                     try
                     {
-                        StatusByte = BitConverter.GetBytes((UInt32)GetParamBySlot(b));
+                        valueBytes = BitConverter.GetBytes((UInt32)GetParamBySlot(b));
                     }
                     catch
                     {
@@ -665,10 +664,10 @@ namespace ElsaZa
                 }
                 // The four bytes are added in reverse order, so the float or integer is sent high
                 // byte first.
-                list2.Add(StatusByte[3]);
-                list2.Add(StatusByte[2]);
-                list2.Add(StatusByte[1]);
-                list2.Add(StatusByte[0]);
+                list2.Add(valueBytes[3]);
+                list2.Add(valueBytes[2]);
+                list2.Add(valueBytes[1]);
+                list2.Add(valueBytes[0]);
             }
             USB_WriteSlots_function(list.ToArray(), list2.ToArray(), worker);
             worker.ReportProgress(99);

@@ -483,16 +483,16 @@ namespace ElsaZa
                     {
                         // Type 0x01 sets the user flag and type 0x02 the service flag, each only
                         // when the result byte is exactly 0x0F.
-                        case 0x01:
-                            _isUserPasswordOk = (tmp.InData[6] == 0x0F) ? true : false;
+                        case PASS_TYPE_USER:
+                            _isUserPasswordOk = (tmp.InData[6] == PASS_RESULT_OK) ? true : false;
                             break;
-                        case 0x02:
-                            _isServicePasswordOk = (tmp.InData[6] == 0x0F) ? true : false;
+                        case PASS_TYPE_SERVICE:
+                            _isServicePasswordOk = (tmp.InData[6] == PASS_RESULT_OK) ? true : false;
                             break;
                         // Type 0xFA uses the inverted code: the user flag becomes true only when
                         // the result byte is 0xF0.
-                        case 0xFA:
-                            _isUserPasswordOk = (tmp.InData[6] == 0xF0) ? true : false;
+                        case PASS_TYPE_CHANGE_USER:
+                            _isUserPasswordOk = (tmp.InData[6] == PASS_RESULT_CHANGE_OK) ? true : false;
                             break;
                         default:
                             break;

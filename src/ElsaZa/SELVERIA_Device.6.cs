@@ -55,7 +55,7 @@ namespace ElsaZa
         private void WriteSettings_function(object sender, DoWorkEventArgs e)
         {
             WriteSlots_function(sender,
-                new byte[] { 7, 8, 13, 14, 15, 16, 30, MAX_THRESOLD_CURVE_POINTS, 39, 47, 48, 49, 50, 51, 63 },
+                new byte[] { 7, 8, 13, 14, 15, 16, 30, 32, 39, 47, 48, 49, 50, 51, 63 },
                 new byte[] { 115, 116, 117, 118, 119, 120, 121, 122, 123 });
         }
 
@@ -319,7 +319,7 @@ namespace ElsaZa
             }
             if (index < b2.Length)
                 return;
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < TARING_TABLE_SIZE; i++)
             {
                 TaringData[i].in_val = BitConverter.ToSingle(b2, i * 8);
                 TaringData[i].out_val = BitConverter.ToSingle(b2, i * 8 + 4);

@@ -31,8 +31,8 @@ namespace ElsaZa
         public List<float> FullFFT = new List<float>();
 
         /// <summary>
-        /// The number of consecutive timeouts after which the link counts as lost. Every read or
-        /// write in this class resets _connection_error on success and increments it on timeout.
+        /// The number of consecutive timeouts after which the link counts as lost. Reads and
+        /// writes in this class reset _connection_error on success and increments it on timeout.
         /// </summary>
         const byte CONNECTION_ERROR_COUNT = 5;
         ushort _connection_error = 0; //счетчик для определения наличия подключения 
@@ -607,7 +607,7 @@ namespace ElsaZa
             // infinity.
             float iterPerCount = 95 / (float)(frameCount / decimate / framePerRead);
             float[] _echogramma = new float[frameCount];
-            _INPUT_DATA _156 = new _INPUT_DATA
+            _INPUT_DATA _159 = new _INPUT_DATA
             {
                 CMD = 159,
                 DataSize = 0x00,
@@ -628,9 +628,9 @@ namespace ElsaZa
                 temp_out.Add(decimate);
                 temp_out.Add(framePerRead);
                 temp_out.Add(0);
-                ushort dataSize = (ushort)3;
+                ushort dataSize = 3;
                 ushort[] new_out_data_arr = new ushort[dataSize + 1];
-                new_out_data_arr[0] = _156.CMD;
+                new_out_data_arr[0] = _159.CMD;
                 int l = 1;
                 for (int i = 0; i < temp_out.Count; i += 2)
                     new_out_data_arr[l++] = (ushort)((temp_out[i] << 8) + temp_out[i + 1]);
@@ -651,22 +651,22 @@ namespace ElsaZa
                 if (!modbus.IsTimeout)
                 {
                     ushort[] tempRegs = modbus.tempRegister.ToArray();
-                    _156.InData = new byte[tempRegs.Length * 2];
-                    _156.DataSize = (ushort)(_156.InData.Length);
+                    _159.InData = new byte[tempRegs.Length * 2];
+                    _159.DataSize = (ushort)(_159.InData.Length);
                     for (int i = 0; i < tempRegs.Length; i++)
                     {
                         for (int j = 0, n = 1; j < 2; j++, n--)
                         {
-                            _156.InData[i * 2 + j] = BitConverter.GetBytes(tempRegs[i])[n];
+                            _159.InData[i * 2 + j] = BitConverter.GetBytes(tempRegs[i])[n];
                         }
                     }
                     // The reply offset is taken from bytes 1..2 with the high byte first. Byte 3
                     // is the index step between successive frames.
                     byte[] _temp_arr = new byte[2];
-                    _temp_arr[1] = _156.InData[1];
-                    _temp_arr[0] = _156.InData[2];
+                    _temp_arr[1] = _159.InData[1];
+                    _temp_arr[0] = _159.InData[2];
                     ushort startOffset = BitConverter.ToUInt16(_temp_arr, 0);
-                    byte step = _156.InData[3];
+                    byte step = _159.InData[3];
 
 
                     byte[] temp_arr = new byte[4];
@@ -675,13 +675,13 @@ namespace ElsaZa
                         int cd = 5 + i * 4;
                         // A short reply skips the missing frames, which keeps their earlier values
                         // (zero on the first pass).
-                        if (cd + 3 >= _156.InData.Length) continue;
+                        if (cd + 3 >= _159.InData.Length) continue;
                         // Each float arrives with its most significant byte first. It is reversed
                         // here for the little-endian BitConverter.
-                        temp_arr[3] = _156.InData[cd];
-                        temp_arr[2] = _156.InData[cd+1];
-                        temp_arr[1] = _156.InData[cd+2];
-                        temp_arr[0] = _156.InData[cd+3];
+                        temp_arr[3] = _159.InData[cd];
+                        temp_arr[2] = _159.InData[cd+1];
+                        temp_arr[1] = _159.InData[cd+2];
+                        temp_arr[0] = _159.InData[cd+3];
                         float val = BitConverter.ToSingle(temp_arr, 0);
                         // An offset past the end is clamped, so any overflow keeps overwriting the
                         // last sample instead of throwing.

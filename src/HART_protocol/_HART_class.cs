@@ -267,15 +267,12 @@ namespace HART_protocol
                 else
                     outlist.Add((char)littlebit);
             }
-            string strTemp = new string(outlist.ToArray());
-            return strTemp;
+            return new string(outlist.ToArray());
         }
         public Byte[] CodingString(string Msg)
         {
             char[] arrMsg = Msg.ToCharArray();
             // Four characters pack into three bytes. For 8 chars: loop = 6, extra = 0, so 6 bytes.
-            // The length is loop + extra, which fits the loop's writes only when the character
-            // count is a multiple of 4; other lengths can index past the array.
             int loop = (arrMsg.Length * 3) / 4;
             int extra = (arrMsg.Length * 3) % 4;
             Byte[] tstr = new Byte[loop + extra];
@@ -384,8 +381,7 @@ namespace HART_protocol
                     // About 12 ms per byte is held before dropping RTS, because Write only queues
                     // the data. At 1200 baud with 11 bits per byte (odd parity), one byte takes
                     // about 9.2 ms; a 13-byte short frame waits 156 ms.
-                    int delayMs = temp.Count * 12;
-                    Thread.Sleep(delayMs);
+                    Thread.Sleep(temp.Count * 12);
                     serial.RtsEnable = false;
                 }
                 isBusy = false;
@@ -399,7 +395,7 @@ namespace HART_protocol
         }
         /// <summary>
         /// Sends a request and waits for a reply, with up to three attempts. Returns Status1 = 0x80
-        /// and isDone = false if nothing valid arrives. Setting i = 4 ends the loop.
+        /// and isDone = false if no reply arrives at all. Setting i = 4 ends the loop.
         /// </summary>
         public ElsaZa._INPUT_DATA ReadWait(byte CMD, byte[] Buff, Boolean Uniq_addr)
         {
@@ -481,8 +477,7 @@ namespace HART_protocol
 
                     if (RTSena)
                     {
-                        int delayMs = temp.Count * 12;
-                        Thread.Sleep(delayMs);
+                        Thread.Sleep(temp.Count * 12);
                         serial.RtsEnable = false;
                     }
                     isDone = false;
@@ -597,7 +592,7 @@ namespace HART_protocol
                 int EndCount = id1 + 5 + LenBytes;
                 if (MS == 0x80)
                 {
-                    LenBytes = (byte)(data[id1 + 7]);
+                    LenBytes = data[id1 + 7];
                     EndCount = id1 + 9 + LenBytes;
                 }
                 // XOR over the whole frame, checksum included, gives 0 when the frame is intact. A
