@@ -9,17 +9,6 @@ using ElsaZa;
 
 namespace USBExchange_module
 {
-    public class USBExchange_BigUSBdataEventArgs : EventArgs
-    {
-        public int length;
-        public byte[] InBuf;
-
-        public USBExchange_BigUSBdataEventArgs(byte[] buf, int len)
-        {
-            length = len;
-            InBuf = buf;
-        }
-    }
     /// <summary>
     /// Frames commands to the instrument over a SerialPort and parses replies. A frame starts with
     /// 1F 77, then a 16-bit little-endian total length, then the command, then flags, then the

@@ -1,6 +1,6 @@
 using System;
 
-namespace USBExchange0_module
+namespace USBExchange_module
 {
     /// <summary>
     /// Event data carrying a receive buffer and the count of valid bytes in it.
