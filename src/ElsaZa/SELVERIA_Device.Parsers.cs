@@ -664,7 +664,7 @@ namespace ElsaZa
         public void WritePassword(byte pastype, ushort pass, ushort newpass)
         {
             List<byte> bts = new List<byte>();
-            bts.Add((byte)9);
+            bts.Add(9);
             bts.Add(pastype);
             byte[] data = BitConverter.GetBytes(pass);
             bts.Add(data[1]); bts.Add(data[0]);
@@ -672,7 +672,7 @@ namespace ElsaZa
             data = BitConverter.GetBytes(newpass);
             bts.Add(data[1]);
             bts.Add(data[0]);
-            bts.Add((byte)0);
+            bts.Add(0);
 
             // The payload is built before the worker is prepared and is passed in through
             // RunWorkerAsync.

@@ -176,7 +176,7 @@ namespace ElsaZa
             worker.ReportProgress(1);
             byte[] twoBytes = new byte[] { (byte)1, (byte)2, (byte)3, (byte)4,(byte)5 };
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)102);
+            fourBytes.Add(102);
 
             USB_ReadSlots_function(twoBytes,fourBytes.ToArray(),worker);
             worker.ReportProgress(100);
@@ -191,9 +191,9 @@ namespace ElsaZa
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)184);
-            fourBytes.Add((byte)185);
-            fourBytes.Add((byte)186);
+            fourBytes.Add(184);
+            fourBytes.Add(185);
+            fourBytes.Add(186);
             USB_ReadSlots_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
         }
@@ -251,7 +251,7 @@ namespace ElsaZa
 
             List<byte> twoBytes = new List<byte>();
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)102);
+            fourBytes.Add(102);
 
             USB_ReadSlots_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
@@ -281,38 +281,38 @@ namespace ElsaZa
             }
 
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)5);
-            twoBytes.Add((byte)20);
-            twoBytes.Add((byte)53);
-            twoBytes.Add((byte)54);
-            twoBytes.Add((byte)41);
-            twoBytes.Add((byte)42);
-            twoBytes.Add((byte)43);
-            twoBytes.Add((byte)44);
-            twoBytes.Add((byte)45);
-            twoBytes.Add((byte)46);
-            twoBytes.Add((byte)55);
-            twoBytes.Add((byte)56);
-            twoBytes.Add((byte)57);
+            twoBytes.Add(5);
+            twoBytes.Add(20);
+            twoBytes.Add(53);
+            twoBytes.Add(54);
+            twoBytes.Add(41);
+            twoBytes.Add(42);
+            twoBytes.Add(43);
+            twoBytes.Add(44);
+            twoBytes.Add(45);
+            twoBytes.Add(46);
+            twoBytes.Add(55);
+            twoBytes.Add(56);
+            twoBytes.Add(57);
             // Slot 59 is only requested when the device has a relay.
-            if (_isHasRele) twoBytes.Add((byte)59);
+            if (_isHasRele) twoBytes.Add(59);
 
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)103);
-            fourBytes.Add((byte)105);
-            fourBytes.Add((byte)107);
-            fourBytes.Add((byte)108);
-            fourBytes.Add((byte)109);
-            fourBytes.Add((byte)246);
-            fourBytes.Add((byte)247);
-            fourBytes.Add((byte)245);
-            fourBytes.Add((byte)244);
-            fourBytes.Add((byte)130);
+            fourBytes.Add(103);
+            fourBytes.Add(105);
+            fourBytes.Add(107);
+            fourBytes.Add(108);
+            fourBytes.Add(109);
+            fourBytes.Add(246);
+            fourBytes.Add(247);
+            fourBytes.Add(245);
+            fourBytes.Add(244);
+            fourBytes.Add(130);
 
-            fourBytes.Add((byte)135);
-            fourBytes.Add((byte)136);
-            fourBytes.Add((byte)137);
-            fourBytes.Add((byte)138);
+            fourBytes.Add(135);
+            fourBytes.Add(136);
+            fourBytes.Add(137);
+            fourBytes.Add(138);
 
             // The two-byte slots go out in command 150 and the four-byte slots in command 153, in
             // that order.
@@ -331,38 +331,38 @@ namespace ElsaZa
                 main.logprint("Чтение основных настроек \r\n",Color.Blue);
             }));
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)7);
-            twoBytes.Add((byte)8);
-            twoBytes.Add((byte)13);
-            twoBytes.Add((byte)14);
-            twoBytes.Add((byte)15);
-            twoBytes.Add((byte)16);
-            twoBytes.Add((byte)30);   //Запись номинальных порогов
-            twoBytes.Add((byte)32);   //Запись параметров порогов Life_Echo
-            twoBytes.Add((byte)39);   //Запись - Uprog_По напряжению
-            twoBytes.Add((byte)41);   //Запись - А1 0%
-            twoBytes.Add((byte)42);   //Запись - А1 100%
-            twoBytes.Add((byte)43);   //Запись - А2 0%
-            twoBytes.Add((byte)44);   //Запись - А2 100%
-            twoBytes.Add((byte)45);   //Запись - А Авария нижняя
-            twoBytes.Add((byte)46);   //Запись - А Авария верхняя
-            twoBytes.Add((byte)47);   //Запись - Калибровка активного фильтра по амплитуде. время ожидания
-            twoBytes.Add((byte)48);   //Запись - Координата начала линейно увеличивающегося порога
-            twoBytes.Add((byte)49);   //Запись - Длина области линейно увеличивающегося порога
-            twoBytes.Add((byte)50);   //Запись - Коэффициент затухания в дБ/м
-            twoBytes.Add((byte)51);   //Запись - Интервал дискретизации долженствует быть 50
-            twoBytes.Add((byte)63);   //Запись - Порог отлипания (смещение)
+            twoBytes.Add(7);
+            twoBytes.Add(8);
+            twoBytes.Add(13);
+            twoBytes.Add(14);
+            twoBytes.Add(15);
+            twoBytes.Add(16);
+            twoBytes.Add(30);   //Запись номинальных порогов
+            twoBytes.Add(32);   //Запись параметров порогов Life_Echo
+            twoBytes.Add(39);   //Запись - Uprog_По напряжению
+            twoBytes.Add(41);   //Запись - А1 0%
+            twoBytes.Add(42);   //Запись - А1 100%
+            twoBytes.Add(43);   //Запись - А2 0%
+            twoBytes.Add(44);   //Запись - А2 100%
+            twoBytes.Add(45);   //Запись - А Авария нижняя
+            twoBytes.Add(46);   //Запись - А Авария верхняя
+            twoBytes.Add(47);   //Запись - Калибровка активного фильтра по амплитуде. время ожидания
+            twoBytes.Add(48);   //Запись - Координата начала линейно увеличивающегося порога
+            twoBytes.Add(49);   //Запись - Длина области линейно увеличивающегося порога
+            twoBytes.Add(50);   //Запись - Коэффициент затухания в дБ/м
+            twoBytes.Add(51);   //Запись - Интервал дискретизации долженствует быть 50
+            twoBytes.Add(63);   //Запись - Порог отлипания (смещение)
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)101);
-            fourBytes.Add((byte)115);
-            fourBytes.Add((byte)116);
-            fourBytes.Add((byte)117);
-            fourBytes.Add((byte)118);
-            fourBytes.Add((byte)119);
-            fourBytes.Add((byte)120);
-            fourBytes.Add((byte)121);
-            fourBytes.Add((byte)122);
-            fourBytes.Add((byte)123);
+            fourBytes.Add(101);
+            fourBytes.Add(115);
+            fourBytes.Add(116);
+            fourBytes.Add(117);
+            fourBytes.Add(118);
+            fourBytes.Add(119);
+            fourBytes.Add(120);
+            fourBytes.Add(121);
+            fourBytes.Add(122);
+            fourBytes.Add(123);
             USB_ReadSlots_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
         }
@@ -434,23 +434,23 @@ namespace ElsaZa
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)10);
-            twoBytes.Add((byte)11);
-            twoBytes.Add((byte)12);
-            twoBytes.Add((byte)17);
-            twoBytes.Add((byte)18);
-            twoBytes.Add((byte)47);
-            twoBytes.Add((byte)52);
-            twoBytes.Add((byte)60);
-            twoBytes.Add((byte)61);
-            twoBytes.Add((byte)62);
+            twoBytes.Add(10);
+            twoBytes.Add(11);
+            twoBytes.Add(12);
+            twoBytes.Add(17);
+            twoBytes.Add(18);
+            twoBytes.Add(47);
+            twoBytes.Add(52);
+            twoBytes.Add(60);
+            twoBytes.Add(61);
+            twoBytes.Add(62);
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)101);
-            fourBytes.Add((byte)112);
-            fourBytes.Add((byte)113);
-            fourBytes.Add((byte)114);
-            fourBytes.Add((byte)124);
-            fourBytes.Add((byte)125);
+            fourBytes.Add(101);
+            fourBytes.Add(112);
+            fourBytes.Add(113);
+            fourBytes.Add(114);
+            fourBytes.Add(124);
+            fourBytes.Add(125);
             USB_ReadSlots_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
         }
@@ -463,32 +463,32 @@ namespace ElsaZa
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)7);
-            twoBytes.Add((byte)8);
-            twoBytes.Add((byte)13);
-            twoBytes.Add((byte)14);
-            twoBytes.Add((byte)15);
-            twoBytes.Add((byte)16);
-            twoBytes.Add((byte)30);   //Запись номинальных порогов
-            twoBytes.Add((byte)32);   //Запись параметров порогов Life_Echo
-            twoBytes.Add((byte)39);   //Запись - Uprog_По напряжению
+            twoBytes.Add(7);
+            twoBytes.Add(8);
+            twoBytes.Add(13);
+            twoBytes.Add(14);
+            twoBytes.Add(15);
+            twoBytes.Add(16);
+            twoBytes.Add(30);   //Запись номинальных порогов
+            twoBytes.Add(32);   //Запись параметров порогов Life_Echo
+            twoBytes.Add(39);   //Запись - Uprog_По напряжению
 
-            twoBytes.Add((byte)47);   //Запись - Калибровка активного фильтра по амплитуде. время ожидания
-            twoBytes.Add((byte)48);   //Запись - Координата начала линейно увеличивающегося порога
-            twoBytes.Add((byte)49);   //Запись - Длина области линейно увеличивающегося порога
-            twoBytes.Add((byte)50);   //Запись - Коэффициент затухания в дБ/м
-            twoBytes.Add((byte)51);   //Запись - Интервал дискретизации долженствует быть 50
-            twoBytes.Add((byte)63);   //Запись - Порог отлипания (смещение)
+            twoBytes.Add(47);   //Запись - Калибровка активного фильтра по амплитуде. время ожидания
+            twoBytes.Add(48);   //Запись - Координата начала линейно увеличивающегося порога
+            twoBytes.Add(49);   //Запись - Длина области линейно увеличивающегося порога
+            twoBytes.Add(50);   //Запись - Коэффициент затухания в дБ/м
+            twoBytes.Add(51);   //Запись - Интервал дискретизации долженствует быть 50
+            twoBytes.Add(63);   //Запись - Порог отлипания (смещение)
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)115);
-            fourBytes.Add((byte)116);
-            fourBytes.Add((byte)117);
-            fourBytes.Add((byte)118);
-            fourBytes.Add((byte)119);
-            fourBytes.Add((byte)120);
-            fourBytes.Add((byte)121);
-            fourBytes.Add((byte)122);
-            fourBytes.Add((byte)123);
+            fourBytes.Add(115);
+            fourBytes.Add(116);
+            fourBytes.Add(117);
+            fourBytes.Add(118);
+            fourBytes.Add(119);
+            fourBytes.Add(120);
+            fourBytes.Add(121);
+            fourBytes.Add(122);
+            fourBytes.Add(123);
 
             USB_Write_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
@@ -502,23 +502,23 @@ namespace ElsaZa
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)10);
-            twoBytes.Add((byte)11);
-            twoBytes.Add((byte)12);
-            twoBytes.Add((byte)17);
-            twoBytes.Add((byte)18);
-            twoBytes.Add((byte)47);
-            twoBytes.Add((byte)52);
-            twoBytes.Add((byte)60);
-            twoBytes.Add((byte)61);
-            twoBytes.Add((byte)62);
+            twoBytes.Add(10);
+            twoBytes.Add(11);
+            twoBytes.Add(12);
+            twoBytes.Add(17);
+            twoBytes.Add(18);
+            twoBytes.Add(47);
+            twoBytes.Add(52);
+            twoBytes.Add(60);
+            twoBytes.Add(61);
+            twoBytes.Add(62);
             List<byte> fourBytes = new List<byte>();
-            fourBytes.Add((byte)101);
-            fourBytes.Add((byte)112);
-            fourBytes.Add((byte)113);
-            fourBytes.Add((byte)114);
-            fourBytes.Add((byte)124);
-            fourBytes.Add((byte)130);
+            fourBytes.Add(101);
+            fourBytes.Add(112);
+            fourBytes.Add(113);
+            fourBytes.Add(114);
+            fourBytes.Add(124);
+            fourBytes.Add(130);
             USB_Write_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
         }
@@ -592,13 +592,13 @@ namespace ElsaZa
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)33);
-            twoBytes.Add((byte)34);
-            twoBytes.Add((byte)35);
-            twoBytes.Add((byte)36);
-            twoBytes.Add((byte)37);
-            twoBytes.Add((byte)38);
-            twoBytes.Add((byte)58);
+            twoBytes.Add(33);
+            twoBytes.Add(34);
+            twoBytes.Add(35);
+            twoBytes.Add(36);
+            twoBytes.Add(37);
+            twoBytes.Add(38);
+            twoBytes.Add(58);
             List<byte> fourBytes = new List<byte>();
             USB_ReadSlots_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);
@@ -608,13 +608,13 @@ namespace ElsaZa
             BackgroundWorker worker = sender as BackgroundWorker;
             worker.ReportProgress(1);
             List<byte> twoBytes = new List<byte>();
-            twoBytes.Add((byte)33);
-            twoBytes.Add((byte)34);
-            twoBytes.Add((byte)35);
-            twoBytes.Add((byte)36);
-            twoBytes.Add((byte)37);
-            twoBytes.Add((byte)38);
-            twoBytes.Add((byte)58);
+            twoBytes.Add(33);
+            twoBytes.Add(34);
+            twoBytes.Add(35);
+            twoBytes.Add(36);
+            twoBytes.Add(37);
+            twoBytes.Add(38);
+            twoBytes.Add(58);
             List<byte> fourBytes = new List<byte>();
             USB_Write_function(twoBytes.ToArray(), fourBytes.ToArray(), worker);
             worker.ReportProgress(100);

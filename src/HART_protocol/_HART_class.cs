@@ -320,19 +320,19 @@ namespace HART_protocol
             // must not be lowered below that.
             for (int i = 0; i < HartSettings.PreambuleCnt; i++)
             {
-                temp.Add((byte)255);
+                temp.Add(255);
             }
             if (!Uniq_addr)
             {
                 // Short frame: delimiter 0x02 plus one address byte whose bit 7 is set.
-                temp.Add((byte)2);
+                temp.Add(2);
                 temp.Add((byte)(HartSettings.ShortAddres | 0x80));
             }
             else
             {
                 // Long frame: delimiter 0x82 plus five address bytes. Only the low 6 bits of
                 // Manufacturer_code are used and bit 7 is forced on.
-                temp.Add((byte)130);                                                        // 10000010
+                temp.Add(130);                                                        // 10000010
                 temp.Add((byte)(0x80 | (HartSettings.Manufacturer_code & 0x3F)));
                 temp.Add(HartSettings.Device_type);
                 temp.Add(HartSettings.Device_ID0);
@@ -413,16 +413,16 @@ namespace HART_protocol
             List<byte> temp = new List<byte>();
             for (int i = 0; i < HartSettings.PreambuleCnt; i++)
             {
-                temp.Add((byte)255);
+                temp.Add(255);
             }
             if (!Uniq_addr)
             {
-                temp.Add((byte)2);
+                temp.Add(2);
                 temp.Add((byte)(HartSettings.ShortAddres | 0x80));
             }
             else
             {
-                temp.Add((byte)130);                                                // 10000010
+                temp.Add(130);                                                // 10000010
                 temp.Add((byte)(0x80 | (HartSettings.Manufacturer_code & 0x3F)));
                 temp.Add(HartSettings.Device_type);
                 temp.Add(HartSettings.Device_ID0);
