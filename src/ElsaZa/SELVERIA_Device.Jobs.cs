@@ -810,7 +810,6 @@ namespace ElsaZa
             FieldInfo[] fi = tt.GetFields();
             for (int i = 0; i < fi.Length; i++)
             {
-                String s = tt.GetField(fi[i].Name).FieldType.Name;
                 object o = tt.GetField(fi[i].Name).GetValue(this.DeviceData);
                 FieldInfo slotInfo = o.GetType().GetField("slot");
                 // Same rule as GetParamBySlot: every field needs a byte "slot", and the first

@@ -786,7 +786,6 @@ namespace ElsaZa
 
                 if (_toSend162.InData.Length > 6)
                 {
-                    byte[] temp_arr = new byte[2];
                     // Byte 1 of the reply echoes the password type, and byte 6 holds the result
                     // code. Only a type the switch knows updates a flag; other types still log a
                     // result.
